@@ -1,0 +1,27 @@
+namespace FileTicket_Wizard
+{
+    //Manages the number of instanceces of the specified application
+    public class AppInstance
+    {
+        private string m_stProcName = null;
+        public AppInstance(string ProcName) => m_stProcName = ProcName;
+
+        //Returns existing application instance processes or null if no other instances are currently running
+        public System.Diagnostics.Process InstanceExist()
+        {
+            System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcessesByName(m_stProcName);
+
+            // Length 1 means only the current process matches the name; a length of 0 also falls
+            // through and returns null, since the loop finds nothing.
+            if (p.Length == 1)
+                return null;//no other instances are running
+            else
+            {
+                System.Diagnostics.Process m_MyProc = System.Diagnostics.Process.GetCurrentProcess();
+                for (int i = 0; i < p.Length; i++)
+                    if (m_MyProc.Id != p[i].Id) return p[i];//containst reference to the instance process
+                return null;
+            }
+        }
+    }
+}
