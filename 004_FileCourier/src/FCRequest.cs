@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 
 using ZalsaTra;
 using FendaLix.AccessDB;
-using Security;
 
 namespace FileCourier
 {

@@ -203,7 +203,7 @@ namespace FileCourier
 		{
 			// m_tblFile is read right after this, so it must be set whenever a ticket is.
 			if (ftData_.m_tblFileTicket == null) // no fileticket put wrong fileticket code in request response file
-				return Common.ErrorCodes.FileTicketCannotBeFound ;
+				return Common.ErrorCodes.FT_NOTFOUND ;
 
 			ftData_.m_fHeader.Name            =ftData_.m_tblFile.NameExt    ;
 			ftData_.m_fHeader.Description     =ftData_.m_tblFileTicket.Description ;
@@ -237,11 +237,11 @@ namespace FileCourier
 			// checks.
 			switch (ftData_.m_tblFileTicket.FileTicketState_ID)
 			{
-				case "CANCELED": return Common.ErrorCodes.FileTicketWasCanceled ;  //cancelled
+				case "CANCELED": return Common.ErrorCodes.FT_CANCELED ;  //cancelled
 
-				case "EXPIRED" : return Common.ErrorCodes.FileTicketWasExpired ;  //expired
+				case "EXPIRED" : return Common.ErrorCodes.FT_EXPIRED ;  //expired
 				
-				case "MAXSENT" : return Common.ErrorCodes.FileTicketMaxDLExceeded ; //maxsent
+				case "MAXSENT" : return Common.ErrorCodes.FT_MAXED ; //maxsent
 			
 			}
 			
@@ -256,7 +256,7 @@ namespace FileCourier
 				}
 				catch
 				{
-					return Common.ErrorCodes.FileTicketWasExpired ;  //expired
+					return Common.ErrorCodes.FT_EXPIRED ;  //expired
 				}
 
 			}
@@ -270,7 +270,7 @@ namespace FileCourier
 				}
 				catch
 				{
-					return Common.ErrorCodes.FileTicketMaxDLExceeded ;  //maxsent
+					return Common.ErrorCodes.FT_MAXED ;  //maxsent
 				}
 			}
 			// Check if FileTicket Download limit was hit due to Invalid Passwords.
@@ -293,7 +293,7 @@ namespace FileCourier
 				}
 				catch
 				{
-					return Common.ErrorCodes.Nix ;  //generic error for now.
+					return Common.ErrorCodes.FT_READY ;  //generic error for now.
 				}
 			}
 
@@ -302,18 +302,18 @@ namespace FileCourier
 
 			
 			// Reads the state again after the updates above. Every other state, READY included,
-			// falls through to Nix.
+			// falls through to FT_READY.
 			switch (ftData_.m_tblFileTicket.FileTicketState_ID)
 			{
-				case "EXPIRED" : return Common.ErrorCodes.FileTicketWasExpired ;  //expired
+				case "EXPIRED" : return Common.ErrorCodes.FT_EXPIRED ;  //expired
 				
-				case "MAXSENT" : return Common.ErrorCodes.FileTicketMaxDLExceeded ; //maxsent
+				case "MAXSENT" : return Common.ErrorCodes.FT_MAXED ; //maxsent
 					
-				case "PWLOCKED" : return Common.ErrorCodes.FileTicketLocked ; //FileTicket has been PW Locked.
+				case "PWLOCKED" : return Common.ErrorCodes.FT_PWLOCKED ; //FileTicket has been PW Locked.
 
 				default    : 
 				
-					return  Common.ErrorCodes.Nix;
+					return  Common.ErrorCodes.FT_READY;
 
 
 

@@ -24,7 +24,7 @@ namespace FileCourier
 			}
 			catch(System.SystemException sex)
 			{
-				MessageBox.Show(sex.Message,MultiLang.ml.ml_string(161,"Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);
+				MessageBox.Show(sex.Message,MultiLang.LocalizedStrings.ml_string(161,"Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 		}
 		

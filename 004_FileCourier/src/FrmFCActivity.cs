@@ -21,7 +21,7 @@ namespace FileCourier
 		internal static int FILECOURIER_LS_WAIT = 200;
 		internal static bool FILECOURIER_MULT_INSTANCE = false;
 		private static bool LOGIT = false;
-		internal static string FILECOURIER_SUPPORT = MultiLang.ml.ml_string(130,"support.example");
+		internal static string FILECOURIER_SUPPORT = MultiLang.LocalizedStrings.ml_string(130,"support.example");
 		private static System.Windows.Forms.NotifyIcon staticniActivity;
 		private System.Threading.Thread m_globalListenForFTRequest;
 		private ListenForFTRequest m_ftlisten;
@@ -36,27 +36,27 @@ namespace FileCourier
 		private static bool haveregistered = false;
 		public static string COURIER_URL = null;  
 		public static macInfo m_Info;  // Info regarding the local machines MAC and IP
-		internal static string LSMSG_SUCCESS = MultiLang.ml.ml_string(133,"* Registration completed successfully!");
-		internal static string LSMSG_SUCCESS_C = MultiLang.ml.ml_string(132,"* FileCourier will appear as a tray icon, just right-click it to access its features:");
+		internal static string LSMSG_SUCCESS = MultiLang.LocalizedStrings.ml_string(133,"* Registration completed successfully!");
+		internal static string LSMSG_SUCCESS_C = MultiLang.LocalizedStrings.ml_string(132,"* FileCourier will appear as a tray icon, just right-click it to access its features:");
 		internal static string LSMSG_SUCCESS_REG =  " ";
-		internal static string LSMSG_DEFAULT = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_DEFAULT = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_DEFAULT_C =" ";
-		internal static string LSMSG_GENERAL_ERROR = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_GENERAL_ERROR = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_GENERAL_ERROR_C =" ";
 		internal static string LSMSG_GENERAL_ERROR_RETRY = "false";
-		internal static string LSMSG_ISSUER_NOT_FOUND = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_ISSUER_NOT_FOUND = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_ISSUER_NOT_FOUND_C =" ";
 		internal static string LSMSG_ISSUER_NOT_FOUND_RETRY = "false";
-		internal static string LSMSG_MAX_REGISTERED = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_MAX_REGISTERED = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_MAX_REGISTERED_C =" ";
 		internal static string LSMSG_MAX_REGISTERED_RETRY = "false";
-		internal static string LSMSG_PASSWORD_NOT_MATCH = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_PASSWORD_NOT_MATCH = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_PASSWORD_NOT_MATCH_C =" ";
 		internal static string LSMSG_PASSWORD_NOT_MATCH_RETRY = "false";
-		internal static string LSMSG_USER_ACCOUNT_LOCKED = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_USER_ACCOUNT_LOCKED = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_USER_ACCOUNT_LOCKED_C =" ";
 		internal static string LSMSG_USER_ACCOUNT_LOCKED_RETRY = "false";
-		internal static string LSMSG_EMAIL_NOT_FOUND = MultiLang.ml.ml_string(134,"* Account registration failed.  Please try again later");
+		internal static string LSMSG_EMAIL_NOT_FOUND = MultiLang.LocalizedStrings.ml_string(134,"* Account registration failed.  Please try again later");
 		internal static string LSMSG_EMAIL_NOT_FOUND_C =" ";
 		internal static string LSMSG_EMAIL_NOT_FOUND_RETRY = "false";
 
@@ -105,34 +105,34 @@ namespace FileCourier
 		public static void BlinkFOn()
 		{
 			FrmFCActivity.staticniActivity.Icon = IconFBlink;
-			FrmFCActivity.staticniActivity.Text = MultiLang.ml.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
+			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
 		}
 		// Animates the icon in the notify area.
 		public static void BlinkCOn()
 		{
 			FrmFCActivity.staticniActivity.Icon = IconCBlink;
-			FrmFCActivity.staticniActivity.Text = MultiLang.ml.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
+			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
 		}
 		// Animates the icon in the notify area.
 		public static void BlinkIdle()
 		{
 			FrmFCActivity.staticniActivity.Icon = IconIdle;
-			FrmFCActivity.staticniActivity.Text = MultiLang.ml.ml_string(10,"FileCourier: <Idle> - (right-click for menu)");
+			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(10,"FileCourier: <Idle> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
 		}
 		// Animates the icon in the notify area.
 		public static void BlinkOffLine()
 		{
 			FrmFCActivity.staticniActivity.Icon = IconOffLine;
-			FrmFCActivity.staticniActivity.Text = MultiLang.ml.ml_string(137,"FileCourier: <OffLine> - (right-click for menu)");
+			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(137,"FileCourier: <OffLine> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
 		}
 		public static void BlinkOffLineExit()
 		{
 			FrmFCActivity.staticniActivity.Icon = IconOffLine;
-			FrmFCActivity.staticniActivity.Text = MultiLang.ml.ml_string(138,"FileCourier - Shutting down...");
+			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(138,"FileCourier - Shutting down...");
 			// Unlike the other Blink methods, this one hides the icon, because it is used while
 			// shutting down.
 			FrmFCActivity.staticniActivity.Visible = false;
@@ -241,7 +241,7 @@ namespace FileCourier
 				}
 				else 
 				{
-					string errmsg = MultiLang.ml.ml_string(139,"LSChangeReq.ChangeClient() failed for reasons unknown.  I guess you're supposed to go look at the LS log...");
+					string errmsg = MultiLang.LocalizedStrings.ml_string(139,"LSChangeReq.ChangeClient() failed for reasons unknown.  I guess you're supposed to go look at the LS log...");
 					FrmFCActivity.LogLine(errmsg);
 				}
 			}
@@ -250,17 +250,17 @@ namespace FileCourier
 				string wexs = "";
 				if (wexb.Status == System.Net.WebExceptionStatus.ConnectFailure) 
 				{
-					wexs = MultiLang.ml.ml_string(140,"LSChangeReq failed to connect to server.  Probably popup blocker problem.  Exception:") + wexb.ToString();
+					wexs = MultiLang.LocalizedStrings.ml_string(140,"LSChangeReq failed to connect to server.  Probably popup blocker problem.  Exception:") + wexb.ToString();
 				}
 				else 
 				{
-					wexs = MultiLang.ml.ml_string(141,"LSChangeReq failed to connect to server.  Exception: ") + wexb.Message;
+					wexs = MultiLang.LocalizedStrings.ml_string(141,"LSChangeReq failed to connect to server.  Exception: ") + wexb.Message;
 				}
 				FrmFCActivity.LogLine(wexs);
 			}
 			catch (Exception exl)
 			{
-				string extext = MultiLang.ml.ml_string(142,"LSChangeReq failed with exception: ") + exl.ToString();
+				string extext = MultiLang.LocalizedStrings.ml_string(142,"LSChangeReq failed with exception: ") + exl.ToString();
 				FrmFCActivity.LogLine(extext);
 			}
 			try
@@ -362,7 +362,7 @@ namespace FileCourier
 			// A MAC value of 0 aborts startup. Main shows the message of this exception.
 			if (thisone==0) 
 			{
-				System.ApplicationException atoe = new ApplicationException(MultiLang.ml.ml_string(143,"No valid network connection available, can not start FileCourier."));
+				System.ApplicationException atoe = new ApplicationException(MultiLang.LocalizedStrings.ml_string(143,"No valid network connection available, can not start FileCourier."));
 				throw atoe;
 			}
 			// Either an ID that fails validation or a missing registration flag forces the install
@@ -425,8 +425,8 @@ namespace FileCourier
 				} 
 				catch (CourierFullException)
 				{
-					MessageBox.Show(MultiLang.ml.ml_string(144,"We're sorry, all of our servers are full.  Please try restarting your FileCourier later."),MultiLang.ml.ml_string(145,"FileCourier - server unavailable"));
-					FrmFCActivity.LogLine(MultiLang.ml.ml_string(146,"No CourierServers available;  Shutting Down"));
+					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(144,"We're sorry, all of our servers are full.  Please try restarting your FileCourier later."),MultiLang.LocalizedStrings.ml_string(145,"FileCourier - server unavailable"));
+					FrmFCActivity.LogLine(MultiLang.LocalizedStrings.ml_string(146,"No CourierServers available;  Shutting Down"));
 					SilentExitException see = new SilentExitException();
 					// SilentExitException is used because the user has already seen a message box,
 					// and Main shows nothing more for it.
@@ -434,7 +434,7 @@ namespace FileCourier
 				}
 				catch (ServerConnectionException)
 				{
-					MessageBox.Show(MultiLang.ml.ml_string(147,"We're sorry, we are having trouble finding our servers.  Please check your connection and restart FileCourier."),MultiLang.ml.ml_string(148,"FileCourier - server availability"));
+					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(147,"We're sorry, we are having trouble finding our servers.  Please check your connection and restart FileCourier."),MultiLang.LocalizedStrings.ml_string(148,"FileCourier - server availability"));
 					FrmFCActivity.LogLine("Courier server connection problem.  Shutting Down");
 					SilentExitException see = new SilentExitException();
 					throw see;
@@ -806,7 +806,7 @@ namespace FileCourier
 				}
 				else 
 				{
-					MessageBox.Show(MultiLang.ml.ml_string(149,"There is already a FileCourier running."),MultiLang.ml.ml_string(155,"FileCourier - Multiple FileCourier Warning"));
+					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(149,"There is already a FileCourier running."),MultiLang.LocalizedStrings.ml_string(155,"FileCourier - Multiple FileCourier Warning"));
 				}
 			}
 			catch (SetupCanceledException) 
@@ -821,7 +821,7 @@ namespace FileCourier
 			}
 			catch (System.Exception ex) 
 			{
-				MessageBox.Show(MultiLang.ml.ml_string(154,"FileCourier ended unexpectedly with the following error:\n") + ex.Message,MultiLang.ml.ml_string(153,"FileCourier Error.  Shutting Down..."));
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(154,"FileCourier ended unexpectedly with the following error:\n") + ex.Message,MultiLang.LocalizedStrings.ml_string(153,"FileCourier Error.  Shutting Down..."));
 			}
 			try 
 			{
@@ -849,8 +849,8 @@ namespace FileCourier
 		private void cmnuActivity_Exit_Click(object sender, System.EventArgs e)
 		{
 			DisableMenu();
-			string warnstring = MultiLang.ml.ml_string(152,"Stopping the FileCourier will prevent your recipients from accessing your FileTickets.") + MultiLang.ml.ml_string(151,"Do you want to stop FileCourier?");
-			string titlestring = MultiLang.ml.ml_string(150,"FileCourier - Exit");
+			string warnstring = MultiLang.LocalizedStrings.ml_string(152,"Stopping the FileCourier will prevent your recipients from accessing your FileTickets.") + MultiLang.LocalizedStrings.ml_string(151,"Do you want to stop FileCourier?");
+			string titlestring = MultiLang.LocalizedStrings.ml_string(150,"FileCourier - Exit");
 			MessageBoxButtons buttons = MessageBoxButtons.YesNoCancel;
 			DialogResult result;
 			// With the service installed there is no prompt, and the request is treated as Yes.
@@ -878,7 +878,7 @@ namespace FileCourier
 					{
 						// There are active downloads and theis is the shutdown command, so
 						// warn of the danger and confirm....
-						warnstring = MultiLang.ml.ml_string(156,"There are file transfers in progress. Do you want to stop all current transfers and stop FileCourier?");
+						warnstring = MultiLang.LocalizedStrings.ml_string(156,"There are file transfers in progress. Do you want to stop all current transfers and stop FileCourier?");
 						MessageBoxButtons buttons2 = MessageBoxButtons.YesNo;
 						result = MessageBox.Show(this,warnstring,titlestring, buttons2,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button1);
 						if(result == DialogResult.Yes)
@@ -1027,7 +1027,7 @@ namespace FileCourier
 			}
 			catch (System.Exception ex) 
 			{
-				System.Windows.Forms.MessageBox.Show(MultiLang.ml.ml_string(157,"Sorry, the FileTicket Status screen failed to load.  Please contact FileCourier support."),MultiLang.ml.ml_string(158,"FileCourier - FileTicket FTStatus Error"));
+				System.Windows.Forms.MessageBox.Show(MultiLang.LocalizedStrings.ml_string(157,"Sorry, the FileTicket Status screen failed to load.  Please contact FileCourier support."),MultiLang.LocalizedStrings.ml_string(158,"FileCourier - FileTicket FTStatus Error"));
 				FrmFCActivity.LogLine("Failed to load FTStatus.  Exception:"+ex.ToString());
 			}
 		}
@@ -1180,7 +1180,7 @@ namespace FileCourier
 			}
 			catch (System.Exception ex) 
 			{
-				System.Windows.Forms.MessageBox.Show(MultiLang.ml.ml_string(159,"Sorry, the FileTicket wizard failed to start.  Please contact FileCourier support."),MultiLang.ml.ml_string(160,"FileCourier - MultiFile Zip Ticket Wizard Error"));
+				System.Windows.Forms.MessageBox.Show(MultiLang.LocalizedStrings.ml_string(159,"Sorry, the FileTicket wizard failed to start.  Please contact FileCourier support."),MultiLang.LocalizedStrings.ml_string(160,"FileCourier - MultiFile Zip Ticket Wizard Error"));
 				FrmFCActivity.LogLine("Failed to launch MultiFile Zip Ticket wizard.  Exception:"+ex.ToString());
 			}
 		}

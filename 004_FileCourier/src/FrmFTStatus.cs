@@ -408,13 +408,13 @@ namespace FileCourier
 				col2.Width=140;
 
 				System.Windows.Forms.DataGridTextBoxColumn col3=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col3.HeaderText = MultiLang.ml.ml_string(165, "File Name");
+				col3.HeaderText = MultiLang.LocalizedStrings.ml_string(165, "File Name");
 				col3.MappingName="File Name"; 
 				col3.NullText=string.Empty; 
 				col3.Width=110; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col4=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col4.HeaderText = MultiLang.ml.ml_string(166, "Created");
+				col4.HeaderText = MultiLang.LocalizedStrings.ml_string(166, "Created");
 				col4.MappingName="Created"; 
 				col4.NullText=string.Empty;
 				col4.Width=101;
@@ -422,41 +422,41 @@ namespace FileCourier
 				col4.Format = "MM/dd/yy HH:mm tt"; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col5=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col5.HeaderText = MultiLang.ml.ml_string(167, "Password");
+				col5.HeaderText = MultiLang.LocalizedStrings.ml_string(167, "Password");
 				col5.MappingName="Password"; 
 				col5.NullText=string.Empty; 
 				col5.Width=65; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col6=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col6.HeaderText = MultiLang.ml.ml_string(168, "Expiry");
+				col6.HeaderText = MultiLang.LocalizedStrings.ml_string(168, "Expiry");
 				col6.MappingName="Expiry"; 
 				col6.NullText=string.Empty; 
 				col6.Width=101; 
 				col6.Format = "MM/dd/yy HH:mm tt"; 
 			
 				System.Windows.Forms.DataGridTextBoxColumn col7=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col7.HeaderText = MultiLang.ml.ml_string(169, "Max Transfers");
+				col7.HeaderText = MultiLang.LocalizedStrings.ml_string(169, "Max Transfers");
 				col7.MappingName="MaxDownloads"; 
 				col7.NullText=string.Empty; 
 				col7.Width=44;
 				col7.Alignment = HorizontalAlignment.Center; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col8=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col8.HeaderText = MultiLang.ml.ml_string(170, "Attempts");
+				col8.HeaderText = MultiLang.LocalizedStrings.ml_string(170, "Attempts");
 				col8.MappingName="Attempts"; 
 				col8.NullText=string.Empty; 
 				col8.Width=50;
 				col8.Alignment = HorizontalAlignment.Center; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col9=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col9.HeaderText = MultiLang.ml.ml_string(171, "Completed");
+				col9.HeaderText = MultiLang.LocalizedStrings.ml_string(171, "Completed");
 				col9.MappingName="Completed"; 
 				col9.NullText=string.Empty; 
 				col9.Width=60; 
 				col9.Alignment = HorizontalAlignment.Center; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col10=new System.Windows.Forms.DataGridTextBoxColumn(); 
-				col10.HeaderText = MultiLang.ml.ml_string(172, "Status");
+				col10.HeaderText = MultiLang.LocalizedStrings.ml_string(172, "Status");
 				col10.MappingName="Status"; 
 				col10.NullText=string.Empty; 
 				col10.Width=43;  
@@ -500,8 +500,8 @@ namespace FileCourier
 			catch (Exception ex)
 			{
 				FrmFCActivity.LogLine("Exception LoadDataGrid():" + ex.ToString());
-				MessageBox.Show(MultiLang.ml.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
-					MultiLang.ml.ml_string(174, "FileCourier - FTStatus Window Error"));
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
+					MultiLang.LocalizedStrings.ml_string(174, "FileCourier - FTStatus Window Error"));
 				this.Close();
 			}
 		}
@@ -626,7 +626,7 @@ namespace FileCourier
 			}
 			catch
 			{
-				MessageBox.Show(MultiLang.ml.ml_string(175, "File: ")+sFileFullName +"\n" +MultiLang.ml.ml_string(177, "Cannot be viewed"),MultiLang.ml.ml_string(178, "FileCourier - View"));
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(175, "File: ")+sFileFullName +"\n" +MultiLang.LocalizedStrings.ml_string(177, "Cannot be viewed"),MultiLang.LocalizedStrings.ml_string(178, "FileCourier - View"));
 			}
 		}
 
@@ -667,8 +667,8 @@ namespace FileCourier
 			catch(Exception ex)
 			{
 				FrmFCActivity.LogLine("Exception in dgFTStatus_DoubleClick(): " + ex.ToString());
-				MessageBox.Show(MultiLang.ml.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
-					MultiLang.ml.ml_string(174, "FileCourier - FTStatus Window Error"));
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
+					MultiLang.LocalizedStrings.ml_string(174, "FileCourier - FTStatus Window Error"));
 				this.Close();
 			}
 		}
@@ -690,9 +690,9 @@ namespace FileCourier
 			// throws here.
 			long IssuerID_=long.Parse(myFTdb.ThisFileCourier.FileCourier_ID);
 
-			string sCancel= MultiLang.ml.ml_string(179, "Note:  Cancelling a FileTicket prevents it from transferring its file." +
+			string sCancel= MultiLang.LocalizedStrings.ml_string(179, "Note:  Cancelling a FileTicket prevents it from transferring its file." +
 				"Do you want to continue?");
-			string sCaption =  MultiLang.ml.ml_string(180, "FileCourier - Cancel FileTicket");  
+			string sCaption =  MultiLang.LocalizedStrings.ml_string(180, "FileCourier - Cancel FileTicket");  
 			MessageBoxButtons buttons =MessageBoxButtons.YesNo;
 			DialogResult result;
 
@@ -745,8 +745,8 @@ namespace FileCourier
 					else
 					{
 						if (scFileTicket.Count < NoSel)
-							MessageBox.Show(MultiLang.ml.ml_string(181, "Only the FileTickets that are in the READY state will be cancelled"),
-								MultiLang.ml.ml_string(182, "FileCourier - Cancel FileTickets"));
+							MessageBox.Show(MultiLang.LocalizedStrings.ml_string(181, "Only the FileTickets that are in the READY state will be cancelled"),
+								MultiLang.LocalizedStrings.ml_string(182, "FileCourier - Cancel FileTickets"));
 					}
 				}
 				else
@@ -765,9 +765,9 @@ namespace FileCourier
 					// activity key passed to ActivityRemove.
 					if (ds.Tables["Activity"].Rows.Count>0)
 					{
- 						sCancel= MultiLang.ml.ml_string(183, "Someone is using the FileTicket ") + scFileTicket[i] +   
-							MultiLang.ml.ml_string(184, " right now. Do you want to stop the current transfer and cancel this FileTicket?");
-						sCaption =  MultiLang.ml.ml_string(180, "FileCourier - Cancel FileTicket");  
+ 						sCancel= MultiLang.LocalizedStrings.ml_string(183, "Someone is using the FileTicket ") + scFileTicket[i] +   
+							MultiLang.LocalizedStrings.ml_string(184, " right now. Do you want to stop the current transfer and cancel this FileTicket?");
+						sCaption =  MultiLang.LocalizedStrings.ml_string(180, "FileCourier - Cancel FileTicket");  
 						buttons =MessageBoxButtons.YesNo;
 	
 						// Displays the MessageBox.
@@ -825,8 +825,8 @@ namespace FileCourier
 		    /// </summary>
 		    private void mnuFTStatus_Archive_Click(object sender, System.EventArgs e)
 		    {
-			    string sArchivePurge= MultiLang.ml.ml_string(185, "You are about to remove all canceled, expired, and completed FileTickets. This cleanup will free up disk space.  Do you want to continue?");
-			    string sCaption =  MultiLang.ml.ml_string(186, "FileCourier - Cleanup expired FileTickets");  
+			    string sArchivePurge= MultiLang.LocalizedStrings.ml_string(185, "You are about to remove all canceled, expired, and completed FileTickets. This cleanup will free up disk space.  Do you want to continue?");
+			    string sCaption =  MultiLang.LocalizedStrings.ml_string(186, "FileCourier - Cleanup expired FileTickets");  
 			    MessageBoxButtons buttons =MessageBoxButtons.YesNo;
 			    DialogResult result;
 
@@ -845,7 +845,7 @@ namespace FileCourier
                     System.Windows.Forms.SaveFileDialog saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 				    saveFileDialog1.InitialDirectory = @System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) ;
 					saveFileDialog1.Filter = "All Files(*.*)|*.*|Audio file (*.wav;*.snd;*.avi;*.aif;*.aifc;*.wma;*.mp3)|*.wav;*.snd;*.avi;*.aif;*.aifc;*.wma;*.mp3|Movie file (*.mpeg;*.mpg;*m1v;*.mp2;*.mpa;*.mpe)|*.mpeg;*.mpg;*m1v;*.mp2;*.mpa;*.mpe|Video file (*.avi;*.wmv)|*.avi;*.wmv|Image file (*.alb;*.art;*.bmp;*.cdr;*.cdt*;*.cdx;*.cil;*.cmp;*.cmv;*.cmx;*.cpr;*.cpt;*.cpx;*.cut;*.dbx;*.dib;*.fpx;*.gal;*.icb;*.ima;*.img;*.jff;*.jif;*.jpeg;*.jpg;*.jtt;*.kdc;*.lbm;*.m3d;*.mac;*.pbm;*.pcd;*.pcl;*.pct;*.pcx;*.pgl;*.pgm;*.pic;*.png;*.put;*.qad;*.raw;*.shb;*.shw;*.tga;*.tif;*.tiff;*.vsd;*.wil)|*.alb;*.art;*.bmp;*.cdr;*.cdt*;*.cdx;*.cil;*.cmp;*.cmv;*.cmx;*.cpr;*.cpt;*.cpx;*.cut;*.dbx;*.dib;*.fpx;*.gal;*.icb;*.ima;*.img;*.jff;*.jif;*.jpeg;*.jpg;*.jtt;*.kdc;*.lbm;*.m3d;*.mac;*.pbm;*.pcd;*.pcl;*.pct;*.pcx;*.pgl;*.pgm;*.pic;*.png;*.put;*.qad;*.raw;*.shb;*.shw;*.tga;*.tif;*.tiff;*.vsd;*.wil|Word file (*.doc)|*.doc|Excel file (*.xl*;*.xls;*.xla;*.xlt;*.xlm;*.xlc;*.xlw)|*.xls;*.xla;*.xlt;*.xlm;*.xlc;*.xlw|Text file (*.txt;*.prn;*.csv)|*.txt;*.prn;*.csv|PowerPoint file (*.ppt;*.pps;*.pot;*.ppa)|*.ppt;*.pps;*.pot;*.ppa|Adobe file (*.pdf;*.api;*.psd)|*.pdf;*.api;*.psd|Executable file (*.exe)|*.exe";
-					saveFileDialog1.Title = MultiLang.ml.ml_string(187, "Select a destination to store a report on removed FileTickets.");
+					saveFileDialog1.Title = MultiLang.LocalizedStrings.ml_string(187, "Select a destination to store a report on removed FileTickets.");
                     // Only a suggested name. The report goes to whatever path the user confirms.
                     saveFileDialog1.FileName = "FileTicketArchive.csv"; 
 
@@ -854,12 +854,12 @@ namespace FileCourier
 					    try
 					    {
 						    tblFileTicket.ArchiveInactiveFileTickets(strconn,this.frmFTStatusInst.ApplicationInstanceID, saveFileDialog1.FileName);
-						    MessageBox.Show(MultiLang.ml.ml_string(188, "FileTickets cleanup completed successfully."),MultiLang.ml.ml_string(189, "FileCourier FileTicket Cleanup"));
+						    MessageBox.Show(MultiLang.LocalizedStrings.ml_string(188, "FileTickets cleanup completed successfully."),MultiLang.LocalizedStrings.ml_string(189, "FileCourier FileTicket Cleanup"));
 					    }
 					    catch(Exception ex)
 					    {
 						    FrmFCActivity.LogLine("FileTicket cleanup failed with the following exception:" + ex.ToString());
-						    MessageBox.Show(MultiLang.ml.ml_string(191, "Sorry, the FileTickets failed to cleanup correctly"),MultiLang.ml.ml_string(192, "FileCourier - Cleanup Error"));
+						    MessageBox.Show(MultiLang.LocalizedStrings.ml_string(191, "Sorry, the FileTickets failed to cleanup correctly"),MultiLang.LocalizedStrings.ml_string(192, "FileCourier - Cleanup Error"));
 					    }
 					    ReLoadDataGrid();
 				    }
@@ -892,9 +892,9 @@ namespace FileCourier
 				// the database.
 				if (myFileTicketState.Equals("PWLOCKED"))
 				{
-					string sMsg = MultiLang.ml.ml_string(193, "This FileTicket is temporarily locked because too many invalid passwords were tried.") + 
-						MultiLang.ml.ml_string(194, "Do you want to unlock this FileTicket to allow file transfers?");
-					string sCaption =  MultiLang.ml.ml_string(195, "FileCourier - Unlock FileTicket");  
+					string sMsg = MultiLang.LocalizedStrings.ml_string(193, "This FileTicket is temporarily locked because too many invalid passwords were tried.") + 
+						MultiLang.LocalizedStrings.ml_string(194, "Do you want to unlock this FileTicket to allow file transfers?");
+					string sCaption =  MultiLang.LocalizedStrings.ml_string(195, "FileCourier - Unlock FileTicket");  
 					MessageBoxButtons buttons =MessageBoxButtons.YesNoCancel;
 					DialogResult result;
 
@@ -920,23 +920,23 @@ namespace FileCourier
 						catch (Exception ex)
 						{
 							FrmFCActivity.LogLine("FileTicket failed to unlock with the following exception:" + ex.ToString());  
-							MessageBox.Show(MultiLang.ml.ml_string(196, "Sorry, cannot unlock this FileTicket"),
-								MultiLang.ml.ml_string(197, "FileCourier - Unlock Error")); 
+							MessageBox.Show(MultiLang.LocalizedStrings.ml_string(196, "Sorry, cannot unlock this FileTicket"),
+								MultiLang.LocalizedStrings.ml_string(197, "FileCourier - Unlock Error")); 
 						}
 					}
 				}
 				else
 				{
-					MessageBox.Show(MultiLang.ml.ml_string(198, "This FileTicket cannot be unlocked since it is currently not locked."),
-						MultiLang.ml.ml_string(199, "FileCourier - Unlock")); 
+					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(198, "This FileTicket cannot be unlocked since it is currently not locked."),
+						MultiLang.LocalizedStrings.ml_string(199, "FileCourier - Unlock")); 
 					return;
 				}  
 			}
 			catch (Exception ex)
 			{
 				FrmFCActivity.LogLine("FileTicket failed to unlock with the following exception:" + ex.ToString());  
-				MessageBox.Show(MultiLang.ml.ml_string(196, "Sorry, cannot unlock this FileTicket"),
-					MultiLang.ml.ml_string(197, "FileCourier - Unlock Error")); 
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(196, "Sorry, cannot unlock this FileTicket"),
+					MultiLang.LocalizedStrings.ml_string(197, "FileCourier - Unlock Error")); 
 			}
 		}
 
@@ -966,8 +966,8 @@ namespace FileCourier
 			catch (Exception ex)
 			{
 				FrmFCActivity.LogLine("FileTicket failed to start email program.  Exception:" + ex.ToString());
-				MessageBox.Show(MultiLang.ml.ml_string(200, "Sorry, cannot send this FileTicket"),
-					MultiLang.ml.ml_string(201, "FileCourier - Send Error")); 
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(200, "Sorry, cannot send this FileTicket"),
+					MultiLang.LocalizedStrings.ml_string(201, "FileCourier - Send Error")); 
 			}
 
 		}
@@ -1043,8 +1043,8 @@ namespace FileCourier
 			catch (Exception ex)
 			{
 				FrmFCActivity.LogLine("The FileTicket status window menu threw exception:" + ex.ToString());
-				MessageBox.Show(MultiLang.ml.ml_string(202, "Sorry, the FileTicket status window is having problems.  Please close the window and try again."),
-					MultiLang.ml.ml_string(203, "FileCourier - FileTicket Status Window Error"));
+				MessageBox.Show(MultiLang.LocalizedStrings.ml_string(202, "Sorry, the FileTicket status window is having problems.  Please close the window and try again."),
+					MultiLang.LocalizedStrings.ml_string(203, "FileCourier - FileTicket Status Window Error"));
 			}
 		}
 
@@ -1091,8 +1091,8 @@ namespace FileCourier
             catch (Exception ex)
             {
                 FrmFCActivity.LogLine("Exception in myDataTableCurrencyManager_ItemChanged(): " + ex.ToString());
-                MessageBox.Show(MultiLang.ml.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
-                    MultiLang.ml.ml_string(174, "FileCourier - FTStatus Window Error"));
+                MessageBox.Show(MultiLang.LocalizedStrings.ml_string(173, "Sorry, an error occurred while processing your request.  Please try again later."),
+                    MultiLang.LocalizedStrings.ml_string(174, "FileCourier - FTStatus Window Error"));
                 this.Close();
             }
         }

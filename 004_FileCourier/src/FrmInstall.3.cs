@@ -529,19 +529,19 @@ namespace FileCourier
 						lbl5c.Visible = true;
 						cmdNext.Enabled = false;
 						cmdPrev.Enabled = false;
-						cmdEnter.Text = MultiLang.ml.ml_string(212, "Finish");  
+						cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(212, "Finish");  
 						cmdEnter.Tag = "Finish";
 						FrmConfig.UpdateConfig("HAVEREGISTERED", "True");
 					}
 					else
 					{
-						lbl5Title.Text = MultiLang.ml.ml_string(213, "Setup Failed!");
-						lbl5a.Text = MultiLang.ml.ml_string(214, "Although you account was created successfully, your FileCourier failed to update.");  
+						lbl5Title.Text = MultiLang.LocalizedStrings.ml_string(213, "Setup Failed!");
+						lbl5a.Text = MultiLang.LocalizedStrings.ml_string(214, "Although you account was created successfully, your FileCourier failed to update.");  
 						lbl5b.Visible = false;
-						lbl5c.Text = MultiLang.ml.ml_string(215, "You may have to reregister.");  
+						lbl5c.Text = MultiLang.LocalizedStrings.ml_string(215, "You may have to reregister.");  
 						picTrayIcon.Visible = false;
 						lbl5d.Visible = false;
-						cmdEnter.Text = MultiLang.ml.ml_string(3, "Close");  
+						cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(3, "Close");  
 						cmdEnter.Tag = "Close";
 						cmdNext.Enabled = false;
 						cmdPrev.Enabled = false;
@@ -551,13 +551,13 @@ namespace FileCourier
 				{
 					if(bNoLSReturn)
 					{
-						lbl5Title.Text = MultiLang.ml.ml_string(213, "Setup Failed!");
-						lbl5a.Text = MultiLang.ml.ml_string(216, "Sorry, your account was not created successfully.");  
+						lbl5Title.Text = MultiLang.LocalizedStrings.ml_string(213, "Setup Failed!");
+						lbl5a.Text = MultiLang.LocalizedStrings.ml_string(216, "Sorry, your account was not created successfully.");  
 						lbl5b.Visible = false;
 						lbl5c.Text = strFailureMessage;
 						picTrayIcon.Visible = false;
 						lbl5d.Visible = false;
-						cmdEnter.Text = MultiLang.ml.ml_string(3, "Close");  
+						cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(3, "Close");  
 						cmdEnter.Tag = "Close";
 						cmdNext.Enabled = false;
 						cmdPrev.Enabled = false;
@@ -566,14 +566,14 @@ namespace FileCourier
 					{
 						if(setupcanceled)
 						{
-							lbl5Title.Text = MultiLang.ml.ml_string(217, "Setup Canceled");
-							strFailureMessage = MultiLang.ml.ml_string(218, "You can complete your setup by starting FileCourier from the Programs folder or by rebooting your computer.");
-							lbl5a.Text = MultiLang.ml.ml_string(219, "Your account was not created.");  
+							lbl5Title.Text = MultiLang.LocalizedStrings.ml_string(217, "Setup Canceled");
+							strFailureMessage = MultiLang.LocalizedStrings.ml_string(218, "You can complete your setup by starting FileCourier from the Programs folder or by rebooting your computer.");
+							lbl5a.Text = MultiLang.LocalizedStrings.ml_string(219, "Your account was not created.");  
 							lbl5b.Visible = false;
 							lbl5c.Text = strFailureMessage;
 							picTrayIcon.Visible = false;
 							lbl5d.Visible = false;
-							cmdEnter.Text = MultiLang.ml.ml_string(3, "Close");  
+							cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(3, "Close");  
 							cmdEnter.Tag = "Close";
 							cmdNext.Enabled = false;
 							cmdPrev.Enabled = false;
@@ -583,7 +583,7 @@ namespace FileCourier
 							if(bRetry)
 							{
 								msg = statusmessage + "\n" + contactmessage;
-								caption = MultiLang.ml.ml_string(220, "FileCourier - Registration Error");
+								caption = MultiLang.LocalizedStrings.ml_string(220, "FileCourier - Registration Error");
 								buttons = MessageBoxButtons.OK;
 								System.Windows.Forms.MessageBox.Show(this, msg, caption, buttons,System.Windows.Forms.MessageBoxIcon.Warning);
 								// A retryable service error sends the user back to the email and
@@ -597,7 +597,7 @@ namespace FileCourier
 							}
 							else
 							{
-								lbl5Title.Text = MultiLang.ml.ml_string(213, "Setup Failed!");
+								lbl5Title.Text = MultiLang.LocalizedStrings.ml_string(213, "Setup Failed!");
 								lbl5a.Text = statusmessage;
 								lbl5a.Visible = true;
 								lbl5b.Visible = false;
@@ -605,7 +605,7 @@ namespace FileCourier
 								lbl5c.Visible = true;
 								picTrayIcon.Visible = false;
 								lbl5d.Visible = false;
-								cmdEnter.Text = MultiLang.ml.ml_string(3, "Close");  
+								cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(3, "Close");  
 								cmdEnter.Tag = "Close";
 								cmdNext.Enabled = false;
 								cmdPrev.Enabled = false;
@@ -637,7 +637,7 @@ namespace FileCourier
 			object IsFocusNeeded = null;
 			if (curpanel == lastpanel)
 			{
-				cmdEnter.Text = MultiLang.ml.ml_string(27, "Cancel"); 
+				cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(27, "Cancel"); 
 				cmdEnter.Tag = "Cancel";
 			}
 			
@@ -807,8 +807,8 @@ namespace FileCourier
 			{
 				setupcanceled = true;
 				DialogResult = DialogResult.None;
-				string msg = MultiLang.ml.ml_string(221, "FileCourier setup is not complete.  Are you sure you want to quit?");  
-				string caption = MultiLang.ml.ml_string(222, "FileCourier - Cancel");
+				string msg = MultiLang.LocalizedStrings.ml_string(221, "FileCourier setup is not complete.  Are you sure you want to quit?");  
+				string caption = MultiLang.LocalizedStrings.ml_string(222, "FileCourier - Cancel");
 				MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 				System.Windows.Forms.DialogResult result;
 				result = System.Windows.Forms.MessageBox.Show(this, msg, caption, buttons,System.Windows.Forms.MessageBoxIcon.Warning);

@@ -5,11 +5,7 @@ using System.Web;
 using System.Threading;
 using System.Configuration;
 
-using CanWizControlsCS;
 
-using FCLS;
-using Win32;
-using NewMui;
 
 namespace FileCourier {
 	public partial class FrmInstall : System.Windows.Forms.Form {
@@ -120,7 +116,7 @@ namespace FileCourier {
 		/// Field initializers run before the constructor body, so these strings take the language
 		/// active when the form is created. Changing the language later does not update them.
 		/// </summary>
-		private string LICENSECONNECTFAIL = MultiLang.ml.ml_string(204, "Sorry, we can't connect to our server.  Please make sure the computer is connected to the internet and not restricted by popup-ad blocking software.");
+		private string LICENSECONNECTFAIL = MultiLang.LocalizedStrings.ml_string(204, "Sorry, we can't connect to our server.  Please make sure the computer is connected to the internet and not restricted by popup-ad blocking software.");
 		private string strFailureMessage = string.Empty;
 		private string statusmessage = string.Empty;
 		private string contactmessage = string.Empty;
@@ -146,14 +142,14 @@ namespace FileCourier {
 		/// will begin to take on larger space than the Windows forms designer
 		/// would allow you adjust the space.
 		/// </summary>
-		private string LBL_WELCOME1 = MultiLang.ml.ml_string(205, "Welcome to FileCourier Setup.");
-		private string LBL_WELCOME2 = MultiLang.ml.ml_string(67, "For FileCourier to work, you need to register an account with LanviTra Networks Corporation.");
-		private string LBL_WELCOME3 = MultiLang.ml.ml_string(66, "LanviTra Networks keeps personal information in the strictest confidence.");
+		private string LBL_WELCOME1 = MultiLang.LocalizedStrings.ml_string(205, "Welcome to FileCourier Setup.");
+		private string LBL_WELCOME2 = MultiLang.LocalizedStrings.ml_string(67, "For FileCourier to work, you need to register an account with LanviTra Networks Corporation.");
+		private string LBL_WELCOME3 = MultiLang.LocalizedStrings.ml_string(66, "LanviTra Networks keeps personal information in the strictest confidence.");
 
-		private string LBL_CREATE1 = MultiLang.ml.ml_string(206, "Please enter your email address.");
-		private string LBL_CREATE2 = MultiLang.ml.ml_string(207, "We will send a confirmation email to this address to activate your account.");
-		private string LBL_CREATE3 = MultiLang.ml.ml_string(208, "You might also receive bonus coupons from time to time - like our Free Trial coupon.");
-		private string LBL_CREATENOTE = MultiLang.ml.ml_string(74, "Note:  If you already have an account with LanviTra Networks, please enter your existing email address and password.");
+		private string LBL_CREATE1 = MultiLang.LocalizedStrings.ml_string(206, "Please enter your email address.");
+		private string LBL_CREATE2 = MultiLang.LocalizedStrings.ml_string(207, "We will send a confirmation email to this address to activate your account.");
+		private string LBL_CREATE3 = MultiLang.LocalizedStrings.ml_string(208, "You might also receive bonus coupons from time to time - like our Free Trial coupon.");
+		private string LBL_CREATENOTE = MultiLang.LocalizedStrings.ml_string(74, "Note:  If you already have an account with LanviTra Networks, please enter your existing email address and password.");
 		#endregion private string contactmessage 
 
 		#region code behind

@@ -193,7 +193,7 @@ namespace FileCourier
 
 				if (iActivityTransferCnt >= iActivityTransferMax) 
 				{
-					ProcessFailedRequest(MultiLang.ml.ml_string(98, "FileCourier is too busy.  Maximum simultaneous transfers have been reached."),(int) ErrorCodes.MAX_SIM_TRANSFERREACHED, MultiLang.ml.ml_string(98, "FileCourier is too busy.  Maximum simultaneous transfers have been reached.") );
+					ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(98, "FileCourier is too busy.  Maximum simultaneous transfers have been reached."),(int) ErrorCodes.FT_FCTOOBUSY, MultiLang.LocalizedStrings.ml_string(98, "FileCourier is too busy.  Maximum simultaneous transfers have been reached.") );
 					return;
 				}
 
@@ -201,26 +201,26 @@ namespace FileCourier
 
 				switch (ftState)
 				{
-					case ErrorCodes.COULD_NOT_FIND_FILETICKET:
-						ProcessFailedRequest(MultiLang.ml.ml_string(99, "FileTicket was not found.  It may have been canceled and then archived."), (int)ftState, MultiLang.ml.ml_string(99, "FileTicket was not found.  It may have been canceled and then archived."));
+					case ErrorCodes.FT_NOTFOUND:
+						ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(99, "FileTicket was not found.  It may have been canceled and then archived."), (int)ftState, MultiLang.LocalizedStrings.ml_string(99, "FileTicket was not found.  It may have been canceled and then archived."));
 						return;
-					case ErrorCodes.NOT_ACTIVE_FILETICKET:
-						ProcessFailedRequest(MultiLang.ml.ml_string(100, "FileTicket was canceled at ") + m_ftData.m_tblFileTicket.UpdateDateTime, (int)ftState, MultiLang.ml.ml_string(101, "FileTicket has been canceled"));
+					case ErrorCodes.FT_CANCELED:
+						ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(100, "FileTicket was canceled at ") + m_ftData.m_tblFileTicket.UpdateDateTime, (int)ftState, MultiLang.LocalizedStrings.ml_string(101, "FileTicket has been canceled"));
 						return;
-					case ErrorCodes.EXPIRED_FILETICKET:
-						ProcessFailedRequest(MultiLang.ml.ml_string(236, "FileTicket expired on: ") + m_ftData.m_tblFileTicket.ExpiryDateTime.ToString(), (int)ftState, m_ftData.m_tblFileTicket.ExpiryDateTime.ToString());
+					case ErrorCodes.FT_EXPIRED:
+						ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(236, "FileTicket expired on: ") + m_ftData.m_tblFileTicket.ExpiryDateTime.ToString(), (int)ftState, m_ftData.m_tblFileTicket.ExpiryDateTime.ToString());
 						return;
-					case ErrorCodes.MAX_DOWNLOADS_REACHED:
-						ProcessFailedRequest(MultiLang.ml.ml_string(102, "Maximum transfers have been reached: ") +  m_ftData.m_tblFileTicket.MaxDownloads.ToString() + m_ftData.m_tblFileTicket.DownloadsCompleted.ToString(), (int)ftState, m_ftData.m_tblFileTicket.MaxDownloads.ToString());
+					case ErrorCodes.FT_MAXED:
+						ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(102, "Maximum transfers have been reached: ") +  m_ftData.m_tblFileTicket.MaxDownloads.ToString() + m_ftData.m_tblFileTicket.DownloadsCompleted.ToString(), (int)ftState, m_ftData.m_tblFileTicket.MaxDownloads.ToString());
 						return;
-					case ErrorCodes.INVALID_STATE_PWLOCKED:
+					case ErrorCodes.FT_PWLOCKED:
 						if (!m_ftRequest.IsInfoOnly)
 						{
 							if (m_ftData.m_tblFileTicket.DownloadPassword.Equals(m_ftRequest.TicketPassword))
 							{
 								m_ftData.m_tblFileTicket.InvalidPwdCount = 0;
 								m_ftData.m_tblFileTicket.FileTicketState_ID = "READY";
-								ftState = ErrorCodes.READY_TO_DOWNLOAD;
+								ftState = ErrorCodes.FT_READY;
 							}
 						}
 						else
@@ -230,9 +230,9 @@ namespace FileCourier
 							String lockoutTimeStr = lockoutTime.ToString();
 							String invalidPwdErrorMessage;
 							if (lockoutTimeStr.Equals("1"))
-								invalidPwdErrorMessage = MultiLang.ml.ml_string(103, "Password is locked for another minute.");
+								invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(103, "Password is locked for another minute.");
 							else
-								invalidPwdErrorMessage = MultiLang.ml.ml_string(104, "Password is locked for another ") + lockoutTimeStr + MultiLang.ml.ml_string(105, "minutes.");
+								invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(104, "Password is locked for another ") + lockoutTimeStr + MultiLang.LocalizedStrings.ml_string(105, "minutes.");
 
 							ProcessFailedRequest(invalidPwdErrorMessage, (int) ftState, lockoutTimeStr);
 							return;
@@ -240,7 +240,7 @@ namespace FileCourier
 						break;
 				} // switch
 
-				if (ErrorCodes.READY_TO_DOWNLOAD == ftState)
+				if (ErrorCodes.FT_READY == ftState)
 				{
 					DataSet dtActiveDownLoads = FrmFCActivity.GetActiveDownloads(m_ftData.m_tblFileTicket.FileTicket_ID.ToString());
 					int iActiveDownLoads = dtActiveDownLoads.Tables["Activity"].Rows.Count;
@@ -250,8 +250,8 @@ namespace FileCourier
 					if (m_ftRequest.PreviousUniqueID.Equals(System.Guid.Empty) && iActiveDownLoads + m_ftData.m_tblFileTicket.DownloadsCompleted >= m_ftData.m_tblFileTicket.MaxDownloads)
 					{
 						FrmFCActivity.LogLine("Maximum transfers have been reached: " + m_ftData.m_tblFileTicket.MaxDownloads + " Counter= " + m_ftData.m_tblFileTicket.DownloadsCompleted);
-						m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.MAX_DOWNLOADS_REACHED;
-						m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(106, "Maximum transfers have been reached.  Please contact the issuer for a new FileTicket.");
+						m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.FT_MAXED;
+						m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(106, "Maximum transfers have been reached.  Please contact the issuer for a new FileTicket.");
 						m_myCS.SendFileHeader(m_ftData.m_fHeader);
 						m_ftDBase.FTLogUnSuccessfulDownload(m_ftData);
 						return;
@@ -261,7 +261,7 @@ namespace FileCourier
 					{
 						FrmFCActivity.LogLine("FileTicket Info request.");
 						m_ftData.m_fHeader.ErrorCode = (int)ftState;
-						m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(107, "FileTicket is ready for download.");
+						m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(107, "FileTicket is ready for download.");
 						m_myCS.SendFileHeader(m_ftData.m_fHeader);
 						return;
 					}
@@ -298,19 +298,19 @@ namespace FileCourier
 							m_ftData.m_tblFileTicket.FileTicketState_ID = "PWLOCKED";
 							m_ftData.m_tblFileTicket.InvalidPwdDateTime = currentTimeAndDate;
 
-							ProcessFailedRequest(MultiLang.ml.ml_string(108, "Too many invalid password attempts.  Locking FileTicket for ") + FTDataBase.PWLOCKOUTTIME.Minutes + MultiLang.ml.ml_string(109, " minutes."), (int)ErrorCodes.INVALID_STATE_PWLOCKED, FTDataBase.PWLOCKOUTTIME.Minutes.ToString() );
+							ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(108, "Too many invalid password attempts.  Locking FileTicket for ") + FTDataBase.PWLOCKOUTTIME.Minutes + MultiLang.LocalizedStrings.ml_string(109, " minutes."), (int)ErrorCodes.FT_PWLOCKED, FTDataBase.PWLOCKOUTTIME.Minutes.ToString() );
 							string lockoutMessage;
 							if ((int)FTDataBase.PWLOCKOUTTIME.TotalMinutes == 1)
 							{
-								lockoutMessage = MultiLang.ml.ml_string(110, "Too many invalid passwords against FileTicket ") + m_ftData.m_tblFileTicket.FileTicket_ID + MultiLang.ml.ml_string(111, " have caused it to be locked for ") + FTDataBase.PWLOCKOUTTIME.TotalMinutes + MultiLang.ml.ml_string(112, " minute.") + MultiLang.ml.ml_string(113, "To unlock this FileTicket, please go to the FileTicket Status window, select this FileTicket, and choose Unlock from the Tools menu.");
+								lockoutMessage = MultiLang.LocalizedStrings.ml_string(110, "Too many invalid passwords against FileTicket ") + m_ftData.m_tblFileTicket.FileTicket_ID + MultiLang.LocalizedStrings.ml_string(111, " have caused it to be locked for ") + FTDataBase.PWLOCKOUTTIME.TotalMinutes + MultiLang.LocalizedStrings.ml_string(112, " minute.") + MultiLang.LocalizedStrings.ml_string(113, "To unlock this FileTicket, please go to the FileTicket Status window, select this FileTicket, and choose Unlock from the Tools menu.");
 							}
 							else
 							{
-								lockoutMessage = MultiLang.ml.ml_string(110, "Too many invalid passwords against FileTicket ") + m_ftData.m_tblFileTicket.FileTicket_ID + MultiLang.ml.ml_string(111, " have caused it to be locked for ") + FTDataBase.PWLOCKOUTTIME.TotalMinutes + MultiLang.ml.ml_string(109, " minutes.") + MultiLang.ml.ml_string(113, "To unlock this FileTicket, please go to the FileTicket Status window, select this FileTicket, and choose Unlock from the Tools menu.");
+								lockoutMessage = MultiLang.LocalizedStrings.ml_string(110, "Too many invalid passwords against FileTicket ") + m_ftData.m_tblFileTicket.FileTicket_ID + MultiLang.LocalizedStrings.ml_string(111, " have caused it to be locked for ") + FTDataBase.PWLOCKOUTTIME.TotalMinutes + MultiLang.LocalizedStrings.ml_string(109, " minutes.") + MultiLang.LocalizedStrings.ml_string(113, "To unlock this FileTicket, please go to the FileTicket Status window, select this FileTicket, and choose Unlock from the Tools menu.");
 							}
-							String titleBarMessage = MultiLang.ml.ml_string(114, "FileCourier - A FileTicket has been locked.");
-							String navText = MultiLang.ml.ml_string(28, "Help");
-							String cancelButtonText = MultiLang.ml.ml_string(3, "Close");
+							String titleBarMessage = MultiLang.LocalizedStrings.ml_string(114, "FileCourier - A FileTicket has been locked.");
+							String navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
+							String cancelButtonText = MultiLang.LocalizedStrings.ml_string(3, "Close");
 							String strUrl = "unlockingalockedfileticket.htm";
 
 							ShowPopUp(strUrl, navText, cancelButtonText, lockoutMessage, titleBarMessage);
@@ -319,7 +319,7 @@ namespace FileCourier
 						}
 						else
 						{
-							ProcessFailedRequest(MultiLang.ml.ml_string(115, "Invalid password: "), (int)ErrorCodes.INVALID_PASSWORD, MultiLang.ml.ml_string(116, "Invalid password.") );
+							ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(115, "Invalid password: "), (int)ErrorCodes.FT_INVALIDPWD, MultiLang.LocalizedStrings.ml_string(116, "Invalid password.") );
 							return;
 						}
 
@@ -376,7 +376,7 @@ namespace FileCourier
 								{
 									downloadStatus = licWebSvc.GetSessionDownloadStatus(m_ftRequest.UniqueID);
 
-									if (DownloadStatus.Incomplete == downloadStatus)
+									if (DownloadStatus.INCOMPLETE == downloadStatus)
 									{
 										FrmFCActivity.LogLine("DownloadStatus returned is INCOMPLETE.") ;
 										System.DateTime currentTime = System.DateTime.Now;
@@ -411,7 +411,7 @@ namespace FileCourier
 							{
 								FrmFCActivity.LogLine("END GetSessionDownloadStatusWait().  Exception: " + ex.Message);
 							}
-							if (DownloadStatus.Complete == downloadStatus)
+							if (DownloadStatus.COMPLETED == downloadStatus)
 							{
 								 try
 								 {
@@ -500,14 +500,14 @@ namespace FileCourier
 				if (m_ftData.m_tblFile.FileType.Equals("Live"))
 				{
 					FrmFCActivity.LogLine("XmitFile() IO exception.  Can't find attachment file for Live! attachment.  Message: " + iofe.Message);
-					m_ftData.m_fHeader.ErrorCode = (int) ErrorCodes.FILE_NOT_FOUND_LIVE;
-					m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(117, "Sorry, this file is currently missing.  Please try again later or get the issuer to make the file available or reissue a FileTicket.");
+					m_ftData.m_fHeader.ErrorCode = (int) ErrorCodes.FT_FILEMISSING;
+					m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(117, "Sorry, this file is currently missing.  Please try again later or get the issuer to make the file available or reissue a FileTicket.");
 				}
 				else
 				{
 					FrmFCActivity.LogLine("XmitFile() IO exception.  Can't find attachment file.  Message: " + iofe.Message);
-					m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.YOUR_FILE_NOT_FOUND;
-					m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(118, "Sorry, this file is currently missing.  Please get the issuer to reissue this FileTicket.");
+					m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.FT_FILEERROR;
+					m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(118, "Sorry, this file is currently missing.  Please get the issuer to reissue this FileTicket.");
 				}
 				m_myCS.SendFileHeader(m_ftData.m_fHeader);
 				m_ftDBase.FTLogUnSuccessfulDownload(m_ftData);
@@ -519,14 +519,14 @@ namespace FileCourier
 				if (m_ftData.m_tblFile.FileType.Equals("Live"))
 				{
 					FrmFCActivity.LogLine("XmitFile() IO exception.  The attachment file is being exclusively locked by another program.  Message: " + iofe.Message);
-					m_ftData.m_fHeader.ErrorCode = (int) ErrorCodes.FILE_LOCKED_LIVE;
-					m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(119, "Sorry, this file is currently locked by another program.  Please try again later or get the issuer to make the file available or reissue a FileTicket.");
+					m_ftData.m_fHeader.ErrorCode = (int) ErrorCodes.FT_FILELOCKED;
+					m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(119, "Sorry, this file is currently locked by another program.  Please try again later or get the issuer to make the file available or reissue a FileTicket.");
 				}
 				else
 				{
 					FrmFCActivity.LogLine("XmitFile() IO exception.  The attachment file is being exclusively locked by another program.  Message: " + iofe.Message);
-					m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.YOUR_FILE_NOT_FOUND;
-					m_ftData.m_fHeader.ErrorMessage = MultiLang.ml.ml_string(118, "Sorry, this file is currently missing.  Please get the issuer to reissue this FileTicket.");
+					m_ftData.m_fHeader.ErrorCode = (int)ErrorCodes.FT_FILEERROR;
+					m_ftData.m_fHeader.ErrorMessage = MultiLang.LocalizedStrings.ml_string(118, "Sorry, this file is currently missing.  Please get the issuer to reissue this FileTicket.");
 				}
 				m_myCS.SendFileHeader(m_ftData.m_fHeader);
 				m_ftDBase.FTLogUnSuccessfulDownload(m_ftData);
@@ -553,7 +553,7 @@ namespace FileCourier
 					totalBlocksToSend = 1;
 
 				if(isCache)
-					FrmFCActivity.ActivityAdd(Thread.CurrentThread, m_ftRequest.UniqueID.ToString(), m_ftRequest.FileID.ToString(), m_ftData.m_fHeader.Name, m_ftData.m_tblFileTicket.Description, MultiLang.ml.ml_string(237, "Cache"));
+					FrmFCActivity.ActivityAdd(Thread.CurrentThread, m_ftRequest.UniqueID.ToString(), m_ftRequest.FileID.ToString(), m_ftData.m_fHeader.Name, m_ftData.m_tblFileTicket.Description, MultiLang.LocalizedStrings.ml_string(237, "Cache"));
 				else
 					FrmFCActivity.ActivityAdd(Thread.CurrentThread, m_ftRequest.UniqueID.ToString(), m_ftRequest.FileID.ToString(), m_ftData.m_fHeader.Name, m_ftData.m_tblFileTicket.Description, m_ftData.m_fHeader.FileTicketID.ReceiverEmailAddress);
 				FrmFCActivity.ActivityUpdate(m_ftRequest.UniqueID.ToString(), activityPercent);
@@ -639,11 +639,11 @@ namespace FileCourier
 				string InProperties = ConfigurationSettings.AppSettings["FILECOURIER_SUPPORT"];
 				if (InProperties != null)
 					FrmFCActivity.FILECOURIER_SUPPORT = InProperties;
-				String titleBarMessage = MultiLang.ml.ml_string(48, "FileCourier - Unable to send requested file.");
-				String displayFrontMessage = MultiLang.ml.ml_string(120, "Someone is requesting a file from your FileCourier that we cannot deliver.  There is a problem with your account.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(121, " to fix the problem.");
+				String titleBarMessage = MultiLang.LocalizedStrings.ml_string(48, "FileCourier - Unable to send requested file.");
+				String displayFrontMessage = MultiLang.LocalizedStrings.ml_string(120, "Someone is requesting a file from your FileCourier that we cannot deliver.  There is a problem with your account.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(121, " to fix the problem.");
 
-				String navText = MultiLang.ml.ml_string(28, "Help");
-				String cancelButtonText = MultiLang.ml.ml_string(27, "Cancel");
+				String navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
+				String cancelButtonText = MultiLang.LocalizedStrings.ml_string(27, "Cancel");
 
 				String strUrl = "troubleshooting.htm";
 
@@ -653,40 +653,40 @@ namespace FileCourier
 					case ZalsaTra.ErrorCodes.INVALID_CUSTOMER_STATUS:
 						{
 							FrmFCActivity.LogLine("Received ZalsaTra.ErrorCodes.INVALID_CUSTOMER_STATUS");
-							displayFrontMessage = MultiLang.ml.ml_string(122, "Someone is requesting a file from your FileCourier that cannot be delivered.  There is a problem with your account.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(121, " to fix the problem.");
-							navText = MultiLang.ml.ml_string(28, "Help");
+							displayFrontMessage = MultiLang.LocalizedStrings.ml_string(122, "Someone is requesting a file from your FileCourier that cannot be delivered.  There is a problem with your account.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(121, " to fix the problem.");
+							navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
 							strUrl = "contactusforsupport.htm";
 						}
 						break;
-					case ZalsaTra.ErrorCodes.CUSTOMER_NOT_REGISTERED:
+					case ZalsaTra.ErrorCodes.NOT_REGISTERED:
 						{
 							FrmFCActivity.LogLine("Received ZalsaTra.ErrorCodes.NOT_REGISTERED");
-							displayFrontMessage = MultiLang.ml.ml_string(123, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your FileCourier is not properly registered.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(121, " to fix the problem.");
-							navText = MultiLang.ml.ml_string(28, "Help");
+							displayFrontMessage = MultiLang.LocalizedStrings.ml_string(123, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your FileCourier is not properly registered.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(121, " to fix the problem.");
+							navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
 							strUrl = "gettinghelpforfilecourier1.htm";
 						}
 						break;
-					case ZalsaTra.ErrorCodes.NOT_ENOUGH_FUNDS:
+					case ZalsaTra.ErrorCodes.NOT_ENOUGH_FUND:
 						{
 							FrmFCActivity.LogLine("Received ZalsaTra.ErrorCodes.NOT_ENOUGH_FUND");
-							displayFrontMessage = MultiLang.ml.ml_string(124, "Someone is requesting a file from your FileCourier that cannot be delivered.  The account balance is too low to deliver this file.  \nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(125, " to recharge your account.");
-							navText = MultiLang.ml.ml_string(28, "Help");
+							displayFrontMessage = MultiLang.LocalizedStrings.ml_string(124, "Someone is requesting a file from your FileCourier that cannot be delivered.  The account balance is too low to deliver this file.  \nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(125, " to recharge your account.");
+							navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
 							strUrl = "gettingmorefilecourierpostage.htm";
 						}
 						break;
 					case ZalsaTra.ErrorCodes.CUSTOMER_SUSPENDED:
 						{
 							FrmFCActivity.LogLine("Received ZalsaTra.ErrorCodes.CUSTOMER_SUSPENDED");
-							displayFrontMessage = MultiLang.ml.ml_string(126, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your account has been suspended.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(121, " to fix the problem.");
-							navText = MultiLang.ml.ml_string(28, "Help");
+							displayFrontMessage = MultiLang.LocalizedStrings.ml_string(126, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your account has been suspended.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(121, " to fix the problem.");
+							navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
 							strUrl = "contactusforsupport.htm";
 						}
 						break;
 					case ZalsaTra.ErrorCodes.CUSTOMER_DELETED:
 						{
 							FrmFCActivity.LogLine("Received ZalsaTra.ErrorCodes.CUSTOMER_DELETED");
-							displayFrontMessage = MultiLang.ml.ml_string(127, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your account is not longer active.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.ml.ml_string(121, " to fix the problem.");
-							navText = MultiLang.ml.ml_string(28, "Help");
+							displayFrontMessage = MultiLang.LocalizedStrings.ml_string(127, "Someone is requesting a file from your FileCourier that cannot be delivered.  Your account is not longer active.\nPlease go to ") + FrmFCActivity.FILECOURIER_SUPPORT + MultiLang.LocalizedStrings.ml_string(121, " to fix the problem.");
+							navText = MultiLang.LocalizedStrings.ml_string(28, "Help");
 							strUrl = "gettinghelpforfilecourier1.htm";
 						}
 						break;

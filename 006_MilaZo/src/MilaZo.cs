@@ -157,6 +157,14 @@ namespace MilaZo {
             object[] results = this.EndInvoke(asyncResult);
             return ((string)(results[0]));
         }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://licensing.example/webservices/ChangeClient", RequestNamespace="https://licensing.example/webservices/", ResponseNamespace="https://licensing.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool ChangeClient(ref ChangeClientRequest request_) {
+            object[] results = this.Invoke("ChangeClient", new object[] {
+                        request_});
+            request_ = ((ChangeClientRequest)(results[1]));
+            return ((bool)(results[0]));
+        }
     }
 
     /// <summary>
@@ -198,6 +206,7 @@ namespace MilaZo {
 
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ConnectRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(RegisterRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChangeClientRequest))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
     public abstract class IssuerRequest {
         
@@ -213,6 +222,29 @@ namespace MilaZo {
     public class ConnectRequest : IssuerRequest {
     }
 
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
+    public class ChangeClientRequest : IssuerRequest {
+        
+        public string ActionMessage;
+        
+        public ChangeClientCode ChangeCode;
+        
+        public int NextCallInSeconds;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
+    public enum ChangeClientCode {
+        
+        ccDoNothing,
+        
+        ccChangeMenu,
+        
+        ccChangeURL,
+        
+        ccDisplayMessage,
+    }
+
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AffiliatedRegisterRequest))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
     public class RegisterRequest : IssuerRequest {
         
@@ -234,6 +266,16 @@ namespace MilaZo {
         public char MiddleName;
         
         public string LastName;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
+    public class AffiliatedRegisterRequest : RegisterRequest {
+        
+        public string AffiliationLabel;
+        
+        public bool PreRegistered;
+        
+        public string ClientVersion;
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://licensing.example/webservices/")]
@@ -347,5 +389,7 @@ namespace MilaZo {
         EMAIL_NOT_FOUND,
         
         ISSUER_NOT_FOUND,
+        
+        MORE_THAN_ALLOWED_ISSUERS_REGISTERED,
     }
 }

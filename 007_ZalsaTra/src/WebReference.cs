@@ -188,6 +188,18 @@ namespace ZalsaTra {
             object[] results = this.EndInvoke(asyncResult);
             return ((object)(results[0]));
         }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer-hub.example/webservices/SendDataBlockCache", RequestNamespace="https://transfer-hub.example/webservices/", ResponseNamespace="https://transfer-hub.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SendDataBlockCache(BlockHeader blockHeader_) {
+            this.Invoke("SendDataBlockCache", new object[] {
+                        blockHeader_});
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer-hub.example/webservices/CancelCache", RequestNamespace="https://transfer-hub.example/webservices/", ResponseNamespace="https://transfer-hub.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void CancelCache(FileTicketIdentity fileTicketID_) {
+            this.Invoke("CancelCache", new object[] {
+                        fileTicketID_});
+        }
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
@@ -216,6 +228,16 @@ namespace ZalsaTra {
         public int StartBlockNumber;
         
         public bool IsDormantIssuer;
+        
+        public long ReceiverCustomerID;
+        
+        public string ReceiverEmailAddress;
+        
+        public int PasswordAttemptCount;
+        
+        public string FileTicketPassword;
+        
+        public System.DateTime LastPasswordAttempt;
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
@@ -261,6 +283,11 @@ namespace ZalsaTra {
         public decimal RemainingBalance;
     }
     
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CertifiedFileHeader))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CollectFileHeader))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CachedFileHeader))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CachedCertifiedFileHeader))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CachedCollectFileHeader))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
     public class FileHeader {
         
@@ -285,6 +312,28 @@ namespace ZalsaTra {
         public FileTicketIdentity FileTicketID;
 
         public int FileHeaderVersion;
+        
+        public int MaxDownloadCount;
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
+    public class CertifiedFileHeader : FileHeader {
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
+    public class CollectFileHeader : FileHeader {
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
+    public class CachedFileHeader : FileHeader {
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
+    public class CachedCertifiedFileHeader : FileHeader {
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
+    public class CachedCollectFileHeader : FileHeader {
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://transfer-hub.example/webservices/")]
