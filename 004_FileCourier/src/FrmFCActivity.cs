@@ -7,6 +7,7 @@ using System.Threading;
 using System.Diagnostics;
 using System.IO;
 using System.Configuration;
+using FileTicket_Wizard;
 
 namespace FileCourier
 {

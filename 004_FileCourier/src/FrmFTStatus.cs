@@ -338,6 +338,7 @@ namespace FileCourier
 			// tRefresh
 			// 
 			this.tRefresh.Interval = 30000;
+			this.tRefresh.Enabled = true;
 			this.tRefresh.Tick += new System.EventHandler(this.tRefresh_Tick);
 			// 
 			// FrmFTStatus
@@ -1015,11 +1016,9 @@ namespace FileCourier
 					// only such rows are removed.
 					for(int i=0;i < this.dsFTStatus.Tables["Status"].Rows.Count;i++)	
 					{
-						// Index 11 assumes the state is the twelfth column returned by
-						// GetAllStatus. Reordering that query's columns changes what this test
-						// reads.
-						if (this.dsFTStatus.Tables["Status"].Rows[i].ItemArray[11].ToString() != "READY" && 
-							this.dsFTStatus.Tables["Status"].Rows[i].ItemArray[11].ToString() != "PWLOCKED")
+						// The state is read by its column name, StateID, from GetAllStatus.
+						if (this.dsFTStatus.Tables["Status"].Rows[i]["StateID"].ToString() != "READY" && 
+							this.dsFTStatus.Tables["Status"].Rows[i]["StateID"].ToString() != "PWLOCKED")
 						{
 							bArchiveEnabled=true;
 							break;
