@@ -210,6 +210,8 @@ namespace FendaLix.AccessDB
 		private string w_LastName;
 		private string w_LastPath;
 		private Boolean w_MaskPassword;
+		private string menuText;
+		private string menuURL;
 		private DateTime createDateTime;
 		private int createInstance_ID;
 		private DateTime updateDateTime;
@@ -384,6 +386,23 @@ namespace FendaLix.AccessDB
 							updateInstance_ID = dr.GetInt32(15);
 						}
 					}
+				}
+				// MenuText and MenuURL are read from the same single row; null columns read as
+				// empty strings.
+				OleDbCommand cmdMenu = new OleDbCommand("SELECT MenuText, MenuURL FROM tblUserPref", conn);
+				cmdMenu.CommandType = CommandType.Text;
+				cmdMenu.UpdatedRowSource = UpdateRowSource.None;
+				dr = cmdMenu.ExecuteReader();
+				if (dr.Read())
+				{
+					if (dr.IsDBNull(0))
+						menuText = "";
+					else
+						menuText = dr.GetString(0);
+					if (dr.IsDBNull(1))
+						menuURL = "";
+					else
+						menuURL = dr.GetString(1);
 				}
 				conn.Close();
 			} 
@@ -705,6 +724,38 @@ namespace FendaLix.AccessDB
 						w_MaskPassword = value;
 					else
 						throw new System.ApplicationException("Failed to update W_MaskPassword");
+				}
+			}
+		}
+
+		public string MenuText 
+		{ 
+			get { return menuText; }
+			set
+			{
+				string str = "MenuText";
+				if (menuText != value)
+				{
+					if (UpdateUserPref(str, value))
+						menuText = value;
+					else
+						throw new System.ApplicationException("Failed to update " + str);
+				}
+			}
+		}
+
+		public string MenuURL 
+		{ 
+			get { return menuURL; }
+			set
+			{
+				string str = "MenuURL";
+				if (menuURL != value)
+				{
+					if (UpdateUserPref(str, value))
+						menuURL = value;
+					else
+						throw new System.ApplicationException("Failed to update " + str);
 				}
 			}
 		}

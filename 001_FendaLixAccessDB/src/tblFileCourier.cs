@@ -25,6 +25,8 @@ namespace FendaLix.AccessDB
 		private int createInstance_ID;
 		private DateTime updateDateTime;
 		private int updateInstance_ID;
+		private DateTime changeClientDateTime;
+		private bool changeClientEnabled;
 		/// <summary>
 		/// Loads the first row of tblFileCourier and decrypts its FileCourier_ID. Throws
 		/// ApplicationException when the table is empty and FileNotFoundException when the database
@@ -89,6 +91,16 @@ namespace FendaLix.AccessDB
 				else	// Else there is NO record to read on data link
 				{
 					throw new System.ApplicationException("FileCourier data not found in database");
+				}
+				// ChangeClientDateTime and ChangeClientEnabled are read from the same first row.
+				OleDbCommand cmdChange = new OleDbCommand("SELECT ChangeClientDateTime, ChangeClientEnabled FROM tblFileCourier", conn);
+				cmdChange.CommandType = CommandType.Text;
+				cmdChange.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
+				dr = cmdChange.ExecuteReader();
+				if (dr.Read())
+				{
+					changeClientDateTime = dr.GetDateTime(0);
+					changeClientEnabled = dr.GetBoolean(1);
 				}
 				conn.Close();
 			} 
@@ -318,6 +330,27 @@ namespace FendaLix.AccessDB
 						throw new System.ApplicationException("Failed to update " + str);
 				}
 			}
+		}
+		public DateTime ChangeClientDateTime 
+		{ 
+			get { return changeClientDateTime;}
+			set 
+			{
+				if (changeClientDateTime != value)
+				{
+					string str = "ChangeClientDateTime";
+
+					if (UpdateFileCourier(str, value))
+						changeClientDateTime = value;
+					else
+						throw new System.ApplicationException("Failed to update " + str);
+				}
+			}
+		}
+
+		public bool ChangeClientEnabled 
+		{ 
+			get { return changeClientEnabled;}
 		}
 		public DateTime CreateDateTime 
 		{ 

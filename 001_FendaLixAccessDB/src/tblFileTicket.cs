@@ -48,6 +48,8 @@ namespace FendaLix.AccessDB
 		private int createInstance_ID;
 		private DateTime updateDateTime;
 		private int updateInstance_ID;
+		private bool ftHolderSign;
+		private bool ftHolderPay;
 		
 		//
 		// CONSTRUCTOR #1 -- Retrieve an existing file ticket record from
@@ -105,6 +107,18 @@ namespace FendaLix.AccessDB
 				// Now throw exception...
 				ApplicationException appe = new	ApplicationException("Could not find fileticket record in database");
 				throw(appe);
+			}
+			or.Close();
+			// FTHolderSign and FTHolderPay are read from the same row.
+			OleDbCommand cmdHolder = new OleDbCommand("SELECT FTHolderSign, FTHolderPay FROM tblFileTicket WHERE FileTicket_ID=?", conn);
+			cmdHolder.Parameters.Add(new OleDbParameter("FileTicket_ID",OleDbType.Integer));
+			cmdHolder.Parameters["FileTicket_ID"].Value = iFileTicketID;
+			cmdHolder.CommandType = CommandType.Text;
+			cmdHolder.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
+			or = cmdHolder.ExecuteReader();
+			if (or.Read() == true) {
+				ftHolderSign = or.GetBoolean(0);
+				ftHolderPay = or.GetBoolean(1);
 			}
 			or.Close();
 			conn.Close();
@@ -1128,6 +1142,14 @@ namespace FendaLix.AccessDB
 
 		public int UpdateInstance_ID {
 			get { return updateInstance_ID;}
+		}
+
+		public bool FTHolderSign {
+			get { return ftHolderSign;}
+		}
+
+		public bool FTHolderPay {
+			get { return ftHolderPay;}
 		}
 
 	} // class tblFileTicket { ... }
