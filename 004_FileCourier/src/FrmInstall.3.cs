@@ -48,6 +48,9 @@ namespace FileCourier
 			if(!d.Exists)
 			{
 				d.Create();
+				// Mono keeps the state read before Create and refuses attributes on a folder it
+				// thinks is missing, so the state is read again first.
+				d.Refresh();
 				d.Attributes = System.IO.FileAttributes.Hidden;
 			}
 			m_ftDataBase.ThisUserPref.FileStorageDir = strTargetDir;
