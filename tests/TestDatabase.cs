@@ -6,7 +6,10 @@ using System.IO;
 
 namespace FileCourier.Tests
 {
-	/// <summary>Fresh copies of out/CFC.mdb (made by the build from 001_FendaLixAccessDB/CFC.sql).</summary>
+	/// <summary>
+	/// Fresh databases made from 001_FendaLixAccessDB/CFC.sql, as the build makes out/CFC.mdb,
+	/// so runs of the programs in out/ do not leak into the tests.
+	/// </summary>
 	public static class TestDatabase
 	{
 		/// <summary>The product output folder, tests/bin/Debug/../../../out.</summary>
@@ -15,7 +18,7 @@ namespace FileCourier.Tests
 			get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestDatabase).Assembly.CodeBase).LocalPath), "..", "..", "..", "out")); }
 		}
 
-		/// <summary>Copies the database into a new temp folder; returns its connection string.</summary>
+		/// <summary>Makes the database in a new temp folder; returns its connection string.</summary>
 		public static string FreshCopy()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "fc-db-" + Guid.NewGuid().ToString("N"));
@@ -24,7 +27,7 @@ namespace FileCourier.Tests
 		}
 
 		/// <summary>
-		/// Copies the database beside Application.ExecutablePath (the SDK's testhost folder under
+		/// Makes the database beside Application.ExecutablePath (the SDK's testhost folder under
 		/// dotnet test), where the product code such as FTDataBase.GetStrConn() looks for it.
 		/// </summary>
 		public static string BesideExecutable()
@@ -34,7 +37,9 @@ namespace FileCourier.Tests
 
 		private static string CopyTo(string path)
 		{
-			File.Copy(Path.Combine(OutDir, "CFC.mdb"), path, true);
+			File.Delete(path);
+			System.Diagnostics.Process sqlite = System.Diagnostics.Process.Start("sqlite3", "\"" + path + "\" \".read '" + Path.Combine(OutDir, "..", "001_FendaLixAccessDB", "CFC.sql") + "'\"");
+			sqlite.WaitForExit();
 			return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + ";Mode=Share Deny None;Jet OLEDB:Database Locking Mode=1;";
 		}
 	}
