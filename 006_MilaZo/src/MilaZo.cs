@@ -25,11 +25,12 @@ namespace MilaZo {
         
         /// <summary>
         /// Bare parameter style makes the request object itself the SOAP body element, with no
-        /// wrapper named after the method. Renaming or retyping a public field of DownloadRequest
+        /// wrapper named after the method; each request type has its own element name, since one
+        /// name may not stand for two types in the same namespace. Renaming or retyping a public field of DownloadRequest
         /// or its base changes the message the service receives.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://licensing.example/webservices/RequestDownload", RequestNamespace="https://licensing.example/webservices/", ResponseNamespace="https://licensing.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
-        public CustomerProfile RequestDownload(DownloadRequest request_) {
+        public CustomerProfile RequestDownload([System.Xml.Serialization.XmlElementAttribute("DownloadRequest")] DownloadRequest request_) {
             // Invoke finds the method's SOAP metadata by this name, so the string must match the
             // C# method name. results[0] holds the reply body, and a SOAP fault is thrown as an
             // exception rather than returned.
@@ -57,7 +58,7 @@ namespace MilaZo {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://licensing.example/webservices/AcknowledgeDownload", RequestNamespace="https://licensing.example/webservices/", ResponseNamespace="https://licensing.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
-        public CustomerProfile AcknowledgeDownload(AcknowledgeRequest request_) {
+        public CustomerProfile AcknowledgeDownload([System.Xml.Serialization.XmlElementAttribute("AcknowledgeRequest")] AcknowledgeRequest request_) {
             object[] results = this.Invoke("AcknowledgeDownload", new object[] {
                         request_});
             return ((CustomerProfile)(results[0]));
@@ -74,7 +75,7 @@ namespace MilaZo {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://licensing.example/webservices/FirstTimeRegister", RequestNamespace="https://licensing.example/webservices/", ResponseNamespace="https://licensing.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
-        public IssuerRequestStatus FirstTimeRegister(RegisterRequest request_) {
+        public IssuerRequestStatus FirstTimeRegister([System.Xml.Serialization.XmlElementAttribute("RegisterRequest")] RegisterRequest request_) {
             object[] results = this.Invoke("FirstTimeRegister", new object[] {
                         request_});
             return ((IssuerRequestStatus)(results[0]));
@@ -91,7 +92,7 @@ namespace MilaZo {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://licensing.example/webservices/FirstTimeConnect", RequestNamespace="https://licensing.example/webservices/", ResponseNamespace="https://licensing.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
-        public IssuerRequestStatus FirstTimeConnect(ConnectRequest request_) {
+        public IssuerRequestStatus FirstTimeConnect([System.Xml.Serialization.XmlElementAttribute("ConnectRequest")] ConnectRequest request_) {
             object[] results = this.Invoke("FirstTimeConnect", new object[] {
                         request_});
             return ((IssuerRequestStatus)(results[0]));
