@@ -12,6 +12,21 @@ namespace FileCourier.Tests
 	/// </summary>
 	public static class TestDatabase
 	{
+		/// <summary>
+		/// Under the test host the product runs in a second AppDomain. There Mono's web services
+		/// switch the configuration over to the web configuration system once the first proxy is
+		/// made, and that system does not read this assembly's .config (the product's settings).
+		/// Making one proxy first and then putting the client configuration system back keeps the
+		/// settings readable for every later proxy and read.
+		/// </summary>
+		static TestDatabase()
+		{
+			new ZalsaTra.CourierService();
+			Type client = typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+			typeof(System.Configuration.ConfigurationManager).GetMethod("ChangeConfigurationSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(null, new object[] {Activator.CreateInstance(client, true)});
+		}
+
 		/// <summary>The product output folder, tests/bin/Debug/../../../out.</summary>
 		public static string OutDir
 		{

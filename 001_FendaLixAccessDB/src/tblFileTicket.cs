@@ -808,6 +808,8 @@ namespace FendaLix.AccessDB
 		}
 		public void IncrementInvalidPwdCount (string strconn, int instanceID) {
 			IncrementInvalidPwdCount(strconn, instanceID, this.FileTicket_ID);
+			// Keeps this object in step, since HandleFTRequest reads the count right after.
+			invalidPwdCount++;
 		}
 
 		//

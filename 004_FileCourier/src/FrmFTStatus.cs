@@ -1102,6 +1102,9 @@ namespace FileCourier
         /// </summary>
         private void dgFTStatus_DataSourceChanged(object sender, EventArgs e)
         {
+            // Mono raises this when the grid's window is made, before Load has read the tickets.
+            if (this.dsFTStatus == null)
+                return;
             if (OldItemChangedEventHandler != null)
                 dataTableCM.ItemChanged -= OldItemChangedEventHandler;
 

@@ -10,6 +10,22 @@ namespace FileTicket_Wizard
         public System.Diagnostics.Process InstanceExist()
         {
             System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcessesByName(m_stProcName);
+            if (p.Length == 1 && System.Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono lists the other programs it runs under its own name (mono-sgen); the
+                // program's file is in their command line.
+                System.Collections.Generic.List<System.Diagnostics.Process> same = new System.Collections.Generic.List<System.Diagnostics.Process>(p);
+                foreach (System.Diagnostics.Process other in System.Diagnostics.Process.GetProcessesByName(p[0].MainModule.ModuleName))
+                    try
+                    {
+                        if (System.IO.File.ReadAllText("/proc/" + other.Id + "/cmdline").Contains(m_stProcName + ".exe"))
+                            same.Add(other);
+                    }
+                    catch (System.IO.IOException)
+                    {
+                    }
+                p = same.ToArray();
+            }
 
             // Length 1 means only the current process matches the name; a length of 0 also falls
             // through and returns null, since the loop finds nothing.

@@ -96,9 +96,13 @@ namespace System.Data.OleDb
 			get { return reader.FieldCount; }
 		}
 
+		/// <summary>
+		/// SQLite reads Jet's parenthesised joins as subqueries and numbers a repeated column name
+		/// there ("Description:1"); Jet named the column as selected.
+		/// </summary>
 		internal string GetName(int i)
 		{
-			return reader.GetName(i);
+			return System.Text.RegularExpressions.Regex.Replace(reader.GetName(i), ":[0-9]+$", "");
 		}
 
 		internal Type GetFieldType(int i)

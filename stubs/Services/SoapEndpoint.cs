@@ -115,8 +115,18 @@ namespace Services
 				return;
 			}
 
+			// A caller that stops sending its request (an issuer's transfer thread aborted in the
+			// middle of a call) is cut off after a while, as a real server would, which frees its
+			// connection.
+			MemoryStream received = new MemoryStream();
+			if (!context.Request.InputStream.CopyToAsync(received).Wait(TimeSpan.FromSeconds(10)))
+			{
+				context.Response.Abort();
+				return;
+			}
+			received.Position = 0;
 			object[] values;
-			using (XmlReader reader = XmlReader.Create(context.Request.InputStream))
+			using (XmlReader reader = XmlReader.Create(received))
 			{
 				reader.ReadToFollowing("Body", SoapNs);
 				reader.ReadStartElement("Body", SoapNs);

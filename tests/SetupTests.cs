@@ -1,0 +1,85 @@
+using System;
+using System.Configuration;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using FendaLix.AccessDB;
+using Services;
+using Xunit;
+
+namespace FileCourier.Tests
+{
+	/// <summary>FileCourier's start: the machine ID and the setup wizard against the refusing licence stand-in.</summary>
+	public class SetupTests
+	{
+		private static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		private static void Next(FrmInstall form)
+		{
+			typeof(FrmInstall).GetMethod("cmdNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] {form, EventArgs.Empty});
+		}
+
+		[Fact]
+		public void RegistrationIsRefusedAndTheWizardSaysSo()
+		{
+			string conn = TestDatabase.BesideExecutable();
+			CourierServer services = new CourierServer(18090);
+			services.Start();
+			try
+			{
+				FTDataBase db = new FTDataBase();
+				FrmInstall form = new FrmInstall(ref db);
+				form.Show();
+				Assert.EndsWith("FileTicketAttachments\\", new tblUserPref(conn, db.ThisAppInstance.ApplicationInstanceID).FileStorageDir);
+
+				Next(form);
+				Field<TextBox>(form, "txtFirstName").Text = "Ann";
+				Field<TextBox>(form, "txtLastName").Text = "Lee";
+				Next(form);
+				Field<TextBox>(form, "txtEmail").Text = "ann@example.com";
+				Field<TextBox>(form, "txtPassword").Text = "secret";
+				Field<TextBox>(form, "txtConfirmPassword").Text = "secret";
+				Field<TextBox>(form, "txtReminder").Text = "pet";
+				Next(form);
+				Assert.Equal("Ann", Field<TextBox>(form, "txtDFirstName").Text);
+				Next(form);
+
+				Label title = Field<Label>(form, "lbl5Title");
+				Assert.True(BehindLicence.WaitFor(() => title.Text == "Setup Failed!", 60));
+				Assert.Equal("* Account registration failed.  Please try again later", Field<Label>(form, "lbl5a").Text);
+				Assert.Equal("Close", Field<Button>(form, "cmdEnter").Tag);
+				Assert.Null(ConfigurationSettings.AppSettings["HAVEREGISTERED"]);
+				Assert.Equal(0, db.GetFileCourierID());
+				form.Close();
+			}
+			finally
+			{
+				services.Stop();
+			}
+		}
+
+		[Fact]
+		public void EmailAddressesAreCheckedForTheirForm()
+		{
+			Assert.True(EmailSyntaxValidator.Valid("ann.lee@mail.example.com", true));
+			Assert.False(EmailSyntaxValidator.Valid("ann.lee", true));
+			Assert.False(EmailSyntaxValidator.Valid("ann@localhost", true));
+			Assert.True(EmailSyntaxValidator.Valid("ann@localhost", false));
+			Assert.False(EmailSyntaxValidator.Valid("ann lee@example.com", true));
+			Assert.False(EmailSyntaxValidator.Valid("<ann>@example.com", true));
+		}
+
+		[Fact]
+		public void IssuerIdIsValidOnlyForThisMachine()
+		{
+			macInfo info = new macInfo();
+			Assert.Matches(new Regex("^([0-9a-f]{2}:){5}[0-9a-f]{2}$"), macInfo.m_Mac);
+			Assert.True(macInfo.GetMACAddress() > 0);
+			Assert.True(info.ValidateIssuerID(info.GenerateNewIssuerID()));
+			Assert.False(info.ValidateIssuerID(0));
+		}
+	}
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using FendaLix.AccessDB;
+using Xunit;
+
+namespace FileCourier.Tests
+{
+	/// <summary>Serving FileTickets behind the licence check: ListenForFTRequest and HandleFTRequest against the courier stand-in.</summary>
+	public class TransferTests
+	{
+		private static byte[] Content(int size)
+		{
+			byte[] content = new byte[size];
+			new Random(size).NextBytes(content);
+			return content;
+		}
+
+		private static List<string> AddedRows(BehindLicence fc)
+		{
+			List<string> added = new List<string>();
+			fc.Activity.DsFCActivity.Tables["Activity"].RowChanged += delegate(object sender, DataRowChangeEventArgs e)
+			{
+				if (e.Action == DataRowAction.Add)
+					lock (added) added.Add((string)e.Row["GUID"]);
+			};
+			return added;
+		}
+
+		[Fact]
+		public void PaidTicketIsDeliveredToTheRecipient()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				byte[] content = Content(100000);
+				tblFileTicket ticket = fc.NewTicket(content, "", 3, DateTime.Now.AddDays(1));
+				fc.Courier.MarkPaid(0);
+				List<string> added = AddedRows(fc);
+				fc.Listen();
+
+				Assert.Equal(content, new WebClient().DownloadData(ticket.DownloadLink));
+				Assert.True(BehindLicence.WaitFor(() => added.Count == 1 && fc.Activity.Count() == 0, 20));
+				// The licence stand-in refuses the billing confirmation, so the transfer is started but not completed.
+				Assert.Equal(1, fc.Reload(ticket).DownloadsStarted);
+				Assert.Equal(0, fc.Reload(ticket).DownloadsCompleted);
+			}
+		}
+
+		[Fact]
+		public void UnpaidAccountSendsNoBlockAndTellsTheIssuer()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket ticket = fc.NewTicket(Content(5000), "", 3, DateTime.Now.AddDays(1));
+				List<string> added = AddedRows(fc);
+				Task<string[]> popup = Task.Run(() => BehindLicence.ClosePopupWhenShown(30));
+
+				fc.Handle(ticket, "", false);
+
+				Assert.Equal("FileCourier - Unable to send requested file.", popup.Result[0]);
+				Assert.Contains("account balance is too low", popup.Result[1]);
+				Assert.Empty(added);
+			}
+		}
+
+		[Fact]
+		public void SixthWrongPasswordLocksTheTicket()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket ticket = fc.NewTicket(Content(5000), "secret", 3, DateTime.Now.AddDays(1));
+				for (int i = 1; i <= 5; i++)
+				{
+					Assert.Equal("Invalid password.", fc.Handle(ticket, "wrong", false).ErrorMessage);
+					Assert.Equal(i, fc.Reload(ticket).InvalidPwdCount);
+				}
+				Task<string[]> popup = Task.Run(() => BehindLicence.ClosePopupWhenShown(30));
+
+				Assert.Equal((int)Common.ErrorCodes.FT_PWLOCKED, fc.Handle(ticket, "wrong", false).ErrorCode);
+				Assert.Equal("FileCourier - A FileTicket has been locked.", popup.Result[0]);
+				Assert.Equal("PWLOCKED", fc.Reload(ticket).FileTicketState_ID);
+				// An information request on the locked ticket tells how long the lock lasts.
+				Assert.Equal("30", fc.Handle(ticket, "", true).ErrorMessage);
+			}
+		}
+
+		[Fact]
+		public void TicketsThatCannotBeSentAnswerWithTheirCode()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket expired = fc.NewTicket(Content(10), "", 3, DateTime.Now.AddDays(-1));
+				tblFileTicket canceled = fc.NewTicket(Content(20), "", 3, DateTime.Now.AddDays(1));
+				canceled.FileTicketState_ID = "CANCELED";
+				tblFileTicket maxed = fc.NewTicket(Content(30), "", 1, DateTime.Now.AddDays(1));
+				maxed.IncrementDownloadsCompleted(fc.Conn, fc.Inst);
+				tblFileTicket busy = fc.NewTicket(Content(40), "", 3, DateTime.Now.AddDays(1));
+
+				Assert.Equal((int)Common.ErrorCodes.FT_EXPIRED, fc.Handle(expired, "", false).ErrorCode);
+				Assert.Equal("EXPIRED", fc.Reload(expired).FileTicketState_ID);
+				Assert.Equal("FileTicket has been canceled", fc.Handle(canceled, "", false).ErrorMessage);
+				Assert.Equal("1", fc.Handle(maxed, "", false).ErrorMessage);
+				Assert.Equal("MAXSENT", fc.Reload(maxed).FileTicketState_ID);
+				tblFileTicket.DeleteFileTicket(fc.Conn, fc.Inst, busy.DownloadLink);
+				Assert.Equal((int)Common.ErrorCodes.FT_NOTFOUND, fc.Handle(busy, "", false).ErrorCode);
+
+				tblFileTicket ready = fc.NewTicket(Content(50), "", 3, DateTime.Now.AddDays(1));
+				new tblUserPref(fc.Conn, fc.Inst).MaxSimDownloads = 1;
+				FrmFCActivity.ActivityAdd(null, Guid.NewGuid().ToString(), "1", "other.bin", "other", "someone@example.com");
+				Assert.Equal((int)Common.ErrorCodes.FT_FCTOOBUSY, fc.Handle(ready, "", false).ErrorCode);
+			}
+		}
+
+		[Fact]
+		public void DormantIssuerRequestUploadsTheCachedCopy()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				byte[] content = Content(70000);
+				tblFileTicket ticket = fc.NewTicket(content, "", 3, DateTime.Now.AddDays(1));
+				fc.Courier.MarkPaid(0);
+				fc.Courier.QueueCacheRequest(0, ticket.FileTicket_ID);
+				fc.Listen();
+
+				Assert.True(BehindLicence.WaitFor(() => fc.Courier.CachedFile(0, ticket.FileTicket_ID) != null, 20));
+				Assert.Equal(content, fc.Courier.CachedFile(0, ticket.FileTicket_ID));
+			}
+		}
+
+		[Fact]
+		public void StoppingATransferTellsTheCourier()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket ticket = fc.NewTicket(Content(4000000), "", 3, DateTime.Now.AddDays(1));
+				fc.Courier.MarkPaid(0);
+				List<string> added = AddedRows(fc);
+				fc.Listen();
+				Task recipient = Task.Run(() => { try { new WebClient().DownloadData(ticket.DownloadLink); } catch (WebException) { } });
+
+				Assert.True(BehindLicence.WaitFor(() => added.Count == 1, 20));
+				FrmFCActivity.ActivityRemove(added[0], true);
+
+				Assert.True(BehindLicence.WaitFor(() => Array.IndexOf(fc.Courier.StoppedTransfers(), new Guid(added[0])) >= 0, 20));
+				recipient.Wait(20000);
+			}
+		}
+	}
+}
