@@ -130,6 +130,7 @@ namespace FileCourier
 			this.cmdEnter.AccessibleName = resources.GetString("cmdEnter.AccessibleName");
 			this.cmdEnter.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("cmdEnter.Anchor")));
 			this.cmdEnter.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("cmdEnter.BackgroundImage")));
+			this.cmdEnter.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdEnter.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("cmdEnter.Dock")));
 			this.cmdEnter.Enabled = ((bool)(resources.GetObject("cmdEnter.Enabled")));
 			this.cmdEnter.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("cmdEnter.FlatStyle")));

@@ -76,6 +76,9 @@ namespace FileCourier {
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// Mono closes a modal form as soon as a button hands it a result, before the click
+			// handler can keep it open, so Cancel leaves the result to cmdEnter_Click.
+			cmdEnter.DialogResult = DialogResult.None;
 			
 			m_ftDataBase = orgDBObject;
 			

@@ -15,7 +15,7 @@ namespace FileTicket_Wizard
                 // Mono lists the other programs it runs under its own name (mono-sgen); the
                 // program's file is in their command line.
                 System.Collections.Generic.List<System.Diagnostics.Process> same = new System.Collections.Generic.List<System.Diagnostics.Process>(p);
-                foreach (System.Diagnostics.Process other in System.Diagnostics.Process.GetProcessesByName(p[0].MainModule.ModuleName))
+                foreach (System.Diagnostics.Process other in System.Diagnostics.Process.GetProcessesByName(System.IO.Path.GetFileNameWithoutExtension(p[0].MainModule.FileName)))
                     try
                     {
                         if (System.IO.File.ReadAllText("/proc/" + other.Id + "/cmdline").Contains(m_stProcName + ".exe"))
