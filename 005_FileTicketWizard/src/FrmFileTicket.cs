@@ -9,6 +9,7 @@ using System.Threading;
 using FendaLix.AccessDB;
 using FendaLix.HTML;
 using FendaLix.MAPI;
+using FileCourier;
 
 namespace FileTicket_Wizard
 {

@@ -1,0 +1,5 @@
+namespace FileTicket_Wizard
+{
+	public delegate void DelegateUpdateProgress();
+	public delegate void DelegateThreadFinished();
+}
