@@ -206,7 +206,8 @@ namespace AxSHDocVw
 			location = url;
 			document = new HTMLDocument(html);
 			Text = document.text;
-			view.Text = document.text;
+			// Mono's LinkLabel fails on mouse moves while its text is empty, so a blank page shows a space
+			view.Text = document.text.Length == 0 ? " " : document.text;
 			view.Links.Clear();
 			foreach (HTMLAnchorElement link in document.links)
 				view.Links.Add(link.start, link.length, link);
