@@ -177,6 +177,8 @@ namespace FileCourier
             // Change events come from the calling form's shared data set. The handler only posts a
             // refresh.
             cm.ItemChanged += new ItemChangedEventHandler(this.ItemChanged);
+            // Mono raises ItemChanged for a changed percent only while the row is being edited: ListChanged tells of it.
+            cm.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.ListChanged);
 	
             this.dsDownloadActivity = LockedDataSet.MakeDataSet("DsActivityForm");
 		    // Starts with the idle row so the grid has a bound table before the first populate.
@@ -194,6 +196,12 @@ namespace FileCourier
             // changed the data. A refresh posted during Load runs after Load has set up the local
             // data set.
             this.BeginInvoke(onActivity,new object[]{(Control) this,((FrmFCActivity)frmCallingFormRef).LDSActivity});
+        }
+
+        private void ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemChanged)
+                this.ItemChanged(sender, null);
         }
 
         private void CreateGridStyle(DataGrid dg)

@@ -210,8 +210,8 @@ namespace FileCourier
 		{
 			try
 			{
-				ftDBase.ThisUserPref.MaxSimDownloads = Convert.ToInt32(nudMaxSim.Value);
 				ftDBase.ThisUserPref.FileStorageDir = txtStorageDir.Text;
+				ftDBase.ThisUserPref.MaxSimDownloads = Convert.ToInt32(nudMaxSim.Value);
 				ftDBase.UpdateUserInfo(txtFirstName.Text, txtLastName.Text, ftDBase.ThisUserPref.Email, ftDBase.ThisUserPref.AccountPwd);
 			}
 			catch (Exception ex)

@@ -944,7 +944,8 @@ namespace FileCourier
 				System.IO.FileInfo fi = new System.IO.FileInfo(System.Windows.Forms.Application.ExecutablePath);
 				// Paths are built from the executable's folder, so the current directory does not
 				// matter.
-				string fullpath = fi.DirectoryName + "\\" + FTWIZARD_APP;
+				// Mono takes the wizard's own folder from the last '/' of this path: join with the platform's separator.
+				string fullpath = System.IO.Path.Combine(fi.DirectoryName, FTWIZARD_APP);
 				System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
 				psi.FileName=fullpath;
 				psi.UseShellExecute=true;

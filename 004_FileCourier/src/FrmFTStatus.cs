@@ -524,6 +524,9 @@ namespace FileCourier
 
 				//Bind the DataGrid to a table in the DataSet
 				dgFTStatus.BeginInit();
+				// Mono's grid keeps its selected rows across a new DataSource, and a click then fails on a row that is gone.
+				for (int i = 0; i < this.dsFTStatus.Tables["Status"].Rows.Count; i++)
+					dgFTStatus.UnSelect(i);
 				// A fresh DataSet replaces the old one, so row positions and selections from
 				// before the reload do not carry over.
 				this.dsFTStatus=tblFileTicket.GetAllStatus(strconn);
@@ -621,6 +624,12 @@ namespace FileCourier
 			ProcessStartInfo si=new ProcessStartInfo();
 			si.FileName=sFileFullName;
 			si.UseShellExecute=true;
+			// Mono 6.8 gives the shell only executables, never a document: hand it to xdg-open there, with a Unix path.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				si.FileName = "xdg-open";
+				si.Arguments = "\"" + sFileFullName.Replace('\\', '/') + "\"";
+			}
 			try
 			{
 				Process p = Process.Start(si); 
@@ -1105,6 +1114,8 @@ namespace FileCourier
             // Mono raises this when the grid's window is made, before Load has read the tickets.
             if (this.dsFTStatus == null)
                 return;
+            // Mono's read-only grid edits the "new" row of an empty table when it gets focus, and fails: the table takes no new rows.
+            this.dsFTStatus.Tables["Status"].DefaultView.AllowNew = false;
             if (OldItemChangedEventHandler != null)
                 dataTableCM.ItemChanged -= OldItemChangedEventHandler;
 
