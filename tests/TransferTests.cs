@@ -81,10 +81,17 @@ namespace FileCourier.Tests
 
 				Assert.Equal((int)Common.ErrorCodes.FT_PWLOCKED, fc.Handle(ticket, "wrong", false).ErrorCode);
 				Assert.Equal("FileCourier - A FileTicket has been locked.", popup.Result[0]);
+				Assert.Contains("have caused it to be locked for 30 minutes.", popup.Result[1]);
 				Assert.Equal("PWLOCKED", fc.Reload(ticket).FileTicketState_ID);
 				// An information request on the locked ticket tells how long the lock lasts.
 				Assert.Equal("30", fc.Handle(ticket, "", true).ErrorMessage);
 			}
+		}
+
+		private static void Answers(ZalsaTra.FileHeader header, Common.ErrorCodes code, string message)
+		{
+			Assert.Equal((int)code, header.ErrorCode);
+			Assert.Equal(message, header.ErrorMessage);
 		}
 
 		[Fact]
@@ -99,18 +106,18 @@ namespace FileCourier.Tests
 				maxed.IncrementDownloadsCompleted(fc.Conn, fc.Inst);
 				tblFileTicket busy = fc.NewTicket(Content(40), "", 3, DateTime.Now.AddDays(1));
 
-				Assert.Equal((int)Common.ErrorCodes.FT_EXPIRED, fc.Handle(expired, "", false).ErrorCode);
+				Answers(fc.Handle(expired, "", false), Common.ErrorCodes.FT_EXPIRED, fc.Reload(expired).ExpiryDateTime.ToString());
 				Assert.Equal("EXPIRED", fc.Reload(expired).FileTicketState_ID);
-				Assert.Equal("FileTicket has been canceled", fc.Handle(canceled, "", false).ErrorMessage);
-				Assert.Equal("1", fc.Handle(maxed, "", false).ErrorMessage);
+				Answers(fc.Handle(canceled, "", false), Common.ErrorCodes.FT_CANCELED, "FileTicket has been canceled");
+				Answers(fc.Handle(maxed, "", false), Common.ErrorCodes.FT_MAXED, "1");
 				Assert.Equal("MAXSENT", fc.Reload(maxed).FileTicketState_ID);
 				tblFileTicket.DeleteFileTicket(fc.Conn, fc.Inst, busy.DownloadLink);
-				Assert.Equal((int)Common.ErrorCodes.FT_NOTFOUND, fc.Handle(busy, "", false).ErrorCode);
+				Answers(fc.Handle(busy, "", false), Common.ErrorCodes.FT_NOTFOUND, "FileTicket was not found.  It may have been canceled and then archived.");
 
 				tblFileTicket ready = fc.NewTicket(Content(50), "", 3, DateTime.Now.AddDays(1));
 				new tblUserPref(fc.Conn, fc.Inst).MaxSimDownloads = 1;
 				FrmFCActivity.ActivityAdd(null, Guid.NewGuid().ToString(), "1", "other.bin", "other", "someone@example.com");
-				Assert.Equal((int)Common.ErrorCodes.FT_FCTOOBUSY, fc.Handle(ready, "", false).ErrorCode);
+				Answers(fc.Handle(ready, "", false), Common.ErrorCodes.FT_FCTOOBUSY, "FileCourier is too busy.  Maximum simultaneous transfers have been reached.");
 			}
 		}
 
