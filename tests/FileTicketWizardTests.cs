@@ -1,12 +1,13 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FendaLix.AccessDB;
 using FileTicket_Wizard;
 using Xunit;
+
+using static FileCourier.Tests.Handlers;
 
 namespace FileCourier.Tests
 {
@@ -16,13 +17,6 @@ namespace FileCourier.Tests
 	/// </summary>
 	public class FileTicketWizardTests
 	{
-		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-		private static T Field<T>(FrmFileTicket wizard, string name)
-		{
-			return (T)typeof(FrmFileTicket).GetField(name, Private).GetValue(wizard);
-		}
-
 		private static string NewFile(string text)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "ftw-" + Guid.NewGuid().ToString("N"));
@@ -38,9 +32,8 @@ namespace FileCourier.Tests
 		/// </summary>
 		private static string NextToTheEnd(FrmFileTicket wizard)
 		{
-			MethodInfo next = typeof(FrmFileTicket).GetMethod("cmdNext_Click", Private);
 			for (int i = 0; i < 12 && Field<Thread>(wizard, "m_WorkerThread") == null; i++)
-				next.Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+				Click(wizard, "cmdNext_Click");
 
 			string caption = null;
 			ArrayList closed = new ArrayList();
@@ -89,7 +82,7 @@ namespace FileCourier.Tests
 				tblFileTicket row = new tblFileTicket(conn, 1, Field<tblFileTicket>(wizard, "myFileTicket").FileTicket_ID);
 				Assert.Equal(new object[] { "Plan for May", 7, expiry }, new object[] { row.Description, row.MaxDownloads, row.ExpiryDateTime });
 
-				typeof(FrmFileTicket).GetMethod("cmdSend_Click", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+				Click(wizard, "cmdSend_Click");
 				Assert.Contains(row.DownloadLink, File.ReadAllText(Assert.Single(Directory.GetFiles(outbox))));
 			}
 			finally

@@ -1,27 +1,18 @@
 using System;
 using System.Configuration;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FendaLix.AccessDB;
 using Services;
 using Xunit;
 
+using static FileCourier.Tests.Handlers;
+
 namespace FileCourier.Tests
 {
 	/// <summary>FileCourier's start: the machine ID and the setup wizard against the refusing licence stand-in.</summary>
 	public class SetupTests
 	{
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		private static void Next(FrmInstall form)
-		{
-			typeof(FrmInstall).GetMethod("cmdNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] {form, EventArgs.Empty});
-		}
-
 		[Fact]
 		public void RegistrationIsRefusedAndTheWizardSaysSo()
 		{
@@ -35,17 +26,17 @@ namespace FileCourier.Tests
 				form.Show();
 				Assert.EndsWith("FileTicketAttachments\\", new tblUserPref(conn, db.ThisAppInstance.ApplicationInstanceID).FileStorageDir);
 
-				Next(form);
+				Click(form, "cmdNext_Click");
 				Field<TextBox>(form, "txtFirstName").Text = "Ann";
 				Field<TextBox>(form, "txtLastName").Text = "Lee";
-				Next(form);
+				Click(form, "cmdNext_Click");
 				Field<TextBox>(form, "txtEmail").Text = "ann@example.com";
 				Field<TextBox>(form, "txtPassword").Text = "secret";
 				Field<TextBox>(form, "txtConfirmPassword").Text = "secret";
 				Field<TextBox>(form, "txtReminder").Text = "pet";
-				Next(form);
+				Click(form, "cmdNext_Click");
 				Assert.Equal("Ann", Field<TextBox>(form, "txtDFirstName").Text);
-				Next(form);
+				Click(form, "cmdNext_Click");
 
 				Label title = Field<Label>(form, "lbl5Title");
 				Assert.True(BehindLicence.WaitFor(() => title.Text == "Setup Failed!", 60));

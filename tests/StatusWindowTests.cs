@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
@@ -10,6 +9,8 @@ using System.Windows.Forms;
 using System.Xml;
 using FendaLix.AccessDB;
 using Xunit;
+
+using static FileCourier.Tests.Handlers;
 
 namespace FileCourier.Tests
 {
@@ -19,18 +20,6 @@ namespace FileCourier.Tests
 	/// </summary>
 	public class StatusWindowTests
 	{
-		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, Private).GetValue(form);
-		}
-
-		private static void Click(object form, string handler)
-		{
-			form.GetType().GetMethod(handler, Private).Invoke(form, new object[] {form, EventArgs.Empty});
-		}
-
 		/// <summary>Answers each message box the window shows, in order; the result is their captions.</summary>
 		private static Task<string[]> Answer(params DialogResult[] answers)
 		{

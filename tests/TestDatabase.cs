@@ -38,7 +38,7 @@ namespace FileCourier.Tests
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "fc-db-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
-			return CopyTo(Path.Combine(folder, "CFC.mdb"));
+			return MakeAt(Path.Combine(folder, "CFC.mdb"));
 		}
 
 		/// <summary>
@@ -47,10 +47,10 @@ namespace FileCourier.Tests
 		/// </summary>
 		public static string BesideExecutable()
 		{
-			return CopyTo(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "/CFC.mdb");
+			return MakeAt(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "/CFC.mdb");
 		}
 
-		private static string CopyTo(string path)
+		private static string MakeAt(string path)
 		{
 			File.Delete(path);
 			System.Diagnostics.Process sqlite = System.Diagnostics.Process.Start("sqlite3", "\"" + path + "\" \".read '" + Path.Combine(OutDir, "..", "001_FendaLixAccessDB", "CFC.sql") + "'\"");

@@ -75,7 +75,7 @@ namespace FileCourier
 			Thread thrDownload = null;
 			lock (m_lock)
 			{
-				DataRow[] rows = dsFCActivity.Tables["Activity"].Select("GUID='" + strGUID.Replace("'", "''") + "'");
+				DataRow[] rows = Rows("GUID", strGUID);
 				foreach (DataRow row in rows)
 				{
 					if (killThread && row["Thread"] != DBNull.Value)
@@ -92,7 +92,7 @@ namespace FileCourier
 		{
 			lock (m_lock)
 			{
-				foreach (DataRow row in dsFCActivity.Tables["Activity"].Select("GUID='" + strGUID.Replace("'", "''") + "'"))
+				foreach (DataRow row in Rows("GUID", strGUID))
 					row["Status"] = Decimal.Round(dPercentSent, 0).ToString() + "%";
 			}
 		}
@@ -105,10 +105,15 @@ namespace FileCourier
 			lock (m_lock)
 			{
 				DataSet ds = MakeDataSet(dsFCActivity.DataSetName);
-				foreach (DataRow row in dsFCActivity.Tables["Activity"].Select("ID='" + strFileTicket_ID.Replace("'", "''") + "'"))
+				foreach (DataRow row in Rows("ID", strFileTicket_ID))
 					ds.Tables["Activity"].Rows.Add(row.ItemArray);
 				return ds;
 			}
+		}
+
+		private DataRow[] Rows(string strColumn, string strValue)
+		{
+			return dsFCActivity.Tables["Activity"].Select(strColumn + "='" + strValue.Replace("'", "''") + "'");
 		}
 
 		public int Count()
