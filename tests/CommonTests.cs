@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Messaging;
 using Common;
 using Xunit;
 
@@ -34,6 +38,70 @@ namespace FileCourier.Tests
 
 			Assert.NotEqual("3091204736188929", stored);
 			Assert.Equal("3091204736188929", new Crypto(Crypto.SymmProvEnum.Rijndael).Decrypting(stored, key));
+		}
+	
+		// The tests' settings: InformationLevel 2, LogDir TestLogs, SystemAdmin admin@localhost.
+		static string AllText(string folder, string pattern)
+		{
+			return string.Join("\n", Directory.GetFiles(folder, pattern).Select(path =>
+			{
+				using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+					return reader.ReadToEnd();
+			}));
+		}
+
+		[Fact]
+		public void LogLineWritesOnlyAtOrAboveTheInformationLevel()
+		{
+			string below = "below the level " + Guid.NewGuid();
+			string at = "at the level " + Guid.NewGuid();
+			LogUtil.LogLine(below, LogUtil.INFORMATION);
+			LogUtil.LogLine(at, LogUtil.WARNING);
+
+			string log = AllText("TestLogs", "*.log");
+			Assert.DoesNotContain(below, log);
+			Assert.Contains(at, log);
+		}
+
+		[Fact]
+		public void ErrorLineIsMailedToTheSystemAdministrator()
+		{
+			string error = "an error " + Guid.NewGuid();
+			LogUtil.LogLine(error, LogUtil.ERROR);
+
+			// The README's SMTP server keeps what it receives in ~/smtp-mail.
+			string inbox = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "smtp-mail", "new");
+			string mail = Directory.GetFiles(inbox).Select(File.ReadAllText).Single(text => text.Contains(error));
+			Assert.Contains("To: <admin@localhost>", mail);
+			Assert.Contains(error, AllText("TestLogs", "*.log"));
+		}
+
+		[Fact]
+		public void SendMailQueuesTheEmailForACustomer()
+		{
+			EmailClient client = EmailClient.GetInstance();
+			Assert.Throws<ArgumentException>(() => client.SendMail(0, "ann@localhost", CustomerEmailLabels.REGISTRATION_LABEL));
+
+			MessageQueue queue = new MessageQueue(LanvitraUtil.QueuePath());
+			queue.Formatter = new XmlMessageFormatter(new Type[] { typeof(EmailSubstance) });
+			string address = Guid.NewGuid() + "@localhost";
+			client.SendMail(42, address, CustomerEmailLabels.RESET_PASSWORD_LABEL, "Ann");
+
+			// Emails left on the queue by earlier runs are read past.
+			EmailSubstance email;
+			do
+				email = (EmailSubstance)queue.Receive(TimeSpan.FromSeconds(10)).Body;
+			while (email.EmailAddress != address);
+			Assert.Equal(42, email.CustomerID);
+			Assert.Equal(CustomerEmailLabels.RESET_PASSWORD_LABEL, email.Label);
+			Assert.Equal("Ann", email.EmailParameter);
+		}
+
+		[Fact]
+		public void PriceIsChargedForEachWholeHalfMegabyteAndAtLeastOnce()
+		{
+			Assert.Equal(6m, LanvitraUtil.GetPrice(2m, 4 * MisConstants.HALF_MEG - 1));
+			Assert.Equal(2m, LanvitraUtil.GetPrice(2m, 100));
 		}
 	}
 }
