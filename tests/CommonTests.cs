@@ -39,11 +39,11 @@ namespace FileCourier.Tests
 			Assert.NotEqual("3091204736188929", stored);
 			Assert.Equal("3091204736188929", new Crypto(Crypto.SymmProvEnum.Rijndael).Decrypting(stored, key));
 		}
-	
+
 		// The tests' settings: InformationLevel 2, LogDir TestLogs, SystemAdmin admin@localhost.
-		static string AllText(string folder, string pattern)
+		static string LogText()
 		{
-			return string.Join("\n", Directory.GetFiles(folder, pattern).Select(path =>
+			return string.Join("\n", Directory.GetFiles("TestLogs", "*.log").Select(path =>
 			{
 				using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 					return reader.ReadToEnd();
@@ -58,7 +58,7 @@ namespace FileCourier.Tests
 			LogUtil.LogLine(below, LogUtil.INFORMATION);
 			LogUtil.LogLine(at, LogUtil.WARNING);
 
-			string log = AllText("TestLogs", "*.log");
+			string log = LogText();
 			Assert.DoesNotContain(below, log);
 			Assert.Contains(at, log);
 		}
@@ -73,7 +73,7 @@ namespace FileCourier.Tests
 			string inbox = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "smtp-mail", "new");
 			string mail = Directory.GetFiles(inbox).Select(File.ReadAllText).Single(text => text.Contains(error));
 			Assert.Contains("To: <admin@localhost>", mail);
-			Assert.Contains(error, AllText("TestLogs", "*.log"));
+			Assert.Contains(error, LogText());
 		}
 
 		[Fact]
