@@ -20,6 +20,9 @@ namespace FileCourier.Tests
 		public readonly string Conn;
 		public readonly int Inst;
 		public readonly LockedDataSet Activity = new LockedDataSet("FCActivity");
+		/// <summary>The tray form, on the thread that makes this object (the test's), as FrmFCActivity is on the program's.</summary>
+		public readonly Form Tray = new Form();
+		public readonly NotifyIcon Icon = new NotifyIcon();
 		private readonly string folder = Path.Combine(Path.GetTempPath(), "fc-files-" + Guid.NewGuid().ToString("N"));
 
 		public BehindLicence()
@@ -28,7 +31,10 @@ namespace FileCourier.Tests
 			Inst = new tblApplInstance(Conn, FTDataBase.THISAPP).ApplicationInstanceID;
 			new tblFileCourier(Conn, Inst).CourierServer = "http://localhost:18090/";
 			typeof(FrmFCActivity).GetField("ldsFCActivity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activity);
-			typeof(FrmFCActivity).GetField("staticniActivity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new NotifyIcon());
+			typeof(FrmFCActivity).GetField("staticniActivity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Icon);
+			// Other threads hand work to the tray form only once it has a window handle, as Application.Run gives it.
+			IntPtr handle = Tray.Handle;
+			typeof(FrmFCActivity).GetField("staticfcActivity", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Tray);
 			ListenForFTRequest.m_keeplistening = true;
 			FrmFCActivity.COURIER_URL = Courier.CourierUrl;
 			Courier.Start();
@@ -74,7 +80,7 @@ namespace FileCourier.Tests
 			return headers[headers.Length - 1];
 		}
 
-		/// <summary>Closes the error popup once HandleFTRequest shows it; the thread's result is its title and message.</summary>
+		/// <summary>Closes the error popup once HandleFTRequest shows it; the thread's result is its title, its message and the ID of the thread it ran on.</summary>
 		public static string[] ClosePopupWhenShown(int seconds)
 		{
 			for (int i = 0; i < seconds * 10; i++)
@@ -85,7 +91,7 @@ namespace FileCourier.Tests
 					string[] texts = null;
 					popup.Invoke(new MethodInvoker(delegate
 					{
-						texts = new string[] {popup.Text, popup.Controls[0].Text};
+						texts = new string[] {popup.Text, popup.Controls[0].Text, Thread.CurrentThread.ManagedThreadId.ToString()};
 						popup.Close();
 					}));
 					return texts;
@@ -110,6 +116,8 @@ namespace FileCourier.Tests
 			ListenForFTRequest.m_keeplistening = false;
 			Thread.Sleep(1500);
 			Courier.Stop();
+			Icon.Dispose();
+			Tray.Dispose();
 		}
 	}
 }

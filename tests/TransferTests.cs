@@ -78,13 +78,31 @@ namespace FileCourier.Tests
 					Assert.Equal(i, fc.Reload(ticket).InvalidPwdCount);
 				}
 				Task<string[]> popup = Task.Run(() => BehindLicence.ClosePopupWhenShown(30));
+				// The sixth request comes on a transfer thread, while this thread runs the tray form.
+				Task<ZalsaTra.FileHeader> sixth = Task.Run(() => fc.Handle(ticket, "wrong", false));
+				Assert.True(BehindLicence.WaitFor(() => sixth.IsCompleted, 40));
 
-				Assert.Equal((int)Common.ErrorCodes.FT_PWLOCKED, fc.Handle(ticket, "wrong", false).ErrorCode);
+				Assert.Equal((int)Common.ErrorCodes.FT_PWLOCKED, sixth.Result.ErrorCode);
 				Assert.Equal("FileCourier - A FileTicket has been locked.", popup.Result[0]);
 				Assert.Contains("have caused it to be locked for 30 minutes.", popup.Result[1]);
+				// The popup ran on the tray form's thread, not on the transfer's.
+				Assert.Equal(Thread.CurrentThread.ManagedThreadId.ToString(), popup.Result[2]);
 				Assert.Equal("PWLOCKED", fc.Reload(ticket).FileTicketState_ID);
 				// An information request on the locked ticket tells how long the lock lasts.
 				Assert.Equal("30", fc.Handle(ticket, "", true).ErrorMessage);
+			}
+		}
+
+		[Fact]
+		public void TrayIconChangesAskedForOnAnotherThreadHappenOnTheTrayFormsThread()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				// The flasher asks for the sending icon from its own thread; Mono's NotifyIcon must change where it is painted.
+				string sending = "FileCourier: <Sending> - (right-click for menu)";
+				Task.Run(() => FrmFCActivity.BlinkFOn()).Wait();
+				Assert.NotEqual(sending, fc.Icon.Text);
+				Assert.True(BehindLicence.WaitFor(() => fc.Icon.Text == sending, 10));
 			}
 		}
 

@@ -24,6 +24,8 @@ namespace FileCourier
 		private static bool LOGIT = false;
 		internal static string FILECOURIER_SUPPORT = MultiLang.LocalizedStrings.ml_string(130,"support.example");
 		private static System.Windows.Forms.NotifyIcon staticniActivity;
+		// The form that owns niActivity: tray changes and popups from other threads run on its thread.
+		internal static System.Windows.Forms.Form staticfcActivity;
 		private System.Threading.Thread m_globalListenForFTRequest;
 		private ListenForFTRequest m_ftlisten;
 		public TextWriterTraceListener myTraceListener;
@@ -105,6 +107,7 @@ namespace FileCourier
 		// Animates the icon in the notify area.
 		public static void BlinkFOn()
 		{
+			if (OnTrayThread(new MethodInvoker(BlinkFOn))) return;
 			FrmFCActivity.staticniActivity.Icon = IconFBlink;
 			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
@@ -112,6 +115,7 @@ namespace FileCourier
 		// Animates the icon in the notify area.
 		public static void BlinkCOn()
 		{
+			if (OnTrayThread(new MethodInvoker(BlinkCOn))) return;
 			FrmFCActivity.staticniActivity.Icon = IconCBlink;
 			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(136,"FileCourier: <Sending> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
@@ -119,6 +123,7 @@ namespace FileCourier
 		// Animates the icon in the notify area.
 		public static void BlinkIdle()
 		{
+			if (OnTrayThread(new MethodInvoker(BlinkIdle))) return;
 			FrmFCActivity.staticniActivity.Icon = IconIdle;
 			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(10,"FileCourier: <Idle> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
@@ -126,9 +131,19 @@ namespace FileCourier
 		// Animates the icon in the notify area.
 		public static void BlinkOffLine()
 		{
+			if (OnTrayThread(new MethodInvoker(BlinkOffLine))) return;
 			FrmFCActivity.staticniActivity.Icon = IconOffLine;
 			FrmFCActivity.staticniActivity.Text = MultiLang.LocalizedStrings.ml_string(137,"FileCourier: <OffLine> - (right-click for menu)");
 			FrmFCActivity.staticniActivity.Visible = true;
+		}
+		// Mono's NotifyIcon replaces its bitmap on the calling thread while the tray form's thread
+		// paints it, so a change asked for on another thread is handed to the tray form's thread.
+		private static bool OnTrayThread(MethodInvoker blink)
+		{
+			if (!FrmFCActivity.staticfcActivity.InvokeRequired)
+				return false;
+			FrmFCActivity.staticfcActivity.BeginInvoke(blink);
+			return true;
 		}
 		public static void BlinkOffLineExit()
 		{
@@ -307,6 +322,7 @@ namespace FileCourier
 			// The static Blink* methods use this reference and the icons below, so they must not
 			// be called before this point.
 			FrmFCActivity.staticniActivity = this.niActivity;
+			FrmFCActivity.staticfcActivity = this;
 			IconCBlink = new Icon(GetType(), "TrayCBlink.ico");
 			IconFBlink = new Icon(GetType(), "TrayFBlink.ico");
 			IconOffLine = new Icon(GetType(), "TrayOffLine.ico");
@@ -890,6 +906,9 @@ namespace FileCourier
 							if (FrmFTStatus.thewindowref != null)
 								FrmFTStatus.thewindowref.Hide();
 							FrmFCActivity.LogLine("Received shut down request from user.");
+							// Stops every transfer, as asked: each aborted thread tells the courier and ends.
+							foreach (System.Data.DataRow drTransfer in dsact.Tables["Activity"].Rows)
+								FrmFCActivity.ActivityRemove(drTransfer["GUID"].ToString(), true);
 							CleanupPFS();
 							System.Windows.Forms.Application.Exit();
 						}

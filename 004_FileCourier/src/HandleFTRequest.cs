@@ -753,6 +753,12 @@ namespace FileCourier
 
 		private void ShowPopUp(string strURL, string strNavigateButtonText, string strCloseButtonText, string strMessageForIssuer, string strTitleBarMessage)
 		{
+			// Shown on the tray form's thread, which runs every other window; this thread waits until it closes.
+			if (FrmFCActivity.staticfcActivity.InvokeRequired)
+			{
+				FrmFCActivity.staticfcActivity.Invoke(new MethodInvoker(delegate { ShowPopUp(strURL, strNavigateButtonText, strCloseButtonText, strMessageForIssuer, strTitleBarMessage); }));
+				return;
+			}
 			
 			if (FrmErrorPopup.thewindowref == null) 
 			{
