@@ -109,6 +109,35 @@ namespace FileCourier.Tests
 		}
 
 		[Fact]
+		public void AfterAReloadTheEditBoxShowsTheIdOfTheRowItIsOn()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket one = fc.NewTicket(new byte[10], "", 3, DateTime.Now.AddDays(1));
+				tblFileTicket two = fc.NewTicket(new byte[10], "", 3, DateTime.Now.AddDays(1));
+				FrmFTStatus status = OpenStatus();
+				try
+				{
+					// The ticket on the first row, where the grid's edit box opens, goes away.
+					tblFileTicket gone = Grid(status).Rows[0]["ID"].ToString() == one.FileTicket_ID.ToString() ? one : two;
+					tblFileTicket.DeleteFileTicket(fc.Conn, fc.Inst, gone.DownloadLink);
+					Click(status, "mnuFTStatus_Refresh_Click");
+					Application.DoEvents();
+
+					ArrayList shown = new ArrayList();
+					foreach (Control box in Field<DataGrid>(status, "dgFTStatus").Controls)
+						if (box is TextBox && box.Visible)
+							shown.Add(box.Text);
+					Assert.Equal(new object[] {(gone == one ? two : one).FileTicket_ID.ToString()}, shown.ToArray());
+				}
+				finally
+				{
+					status.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void CancelDropsTheCouriersCopyAndUnlockReadiesALockedTicket()
 		{
 			using (BehindLicence fc = new BehindLicence())

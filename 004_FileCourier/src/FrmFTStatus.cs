@@ -490,11 +490,13 @@ namespace FileCourier
 
 				//Bind the DataGrid to a table in the DataSet
 				dgFTStatus.BeginInit();
+				//formatting grid
+				// Before the DataSource: Mono's grid otherwise edits the first cell in a default
+				// column, and no reload hides that column's edit box with its old text.
+				CreateGridStyle(dgFTStatus);
 				// Setting DataSource raises DataSourceChanged, which rehooks the currency manager
 				// for the new table.
 				dgFTStatus.DataSource=this.dsFTStatus.Tables["Status"];
-				//formatting grid
-				CreateGridStyle(dgFTStatus);
 				dgFTStatus.EndInit(); 
 
 			}

@@ -640,6 +640,7 @@ namespace FileTicket_Wizard
 			this.dtpExpTime.TabIndex = 5;
 			this.dtpExpTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.dtpExpTime_KeyPress);
 			this.dtpExpTime.ValueChanged += new System.EventHandler(this.dtpExpTime_ValueChanged);
+			this.dtpExpTime.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtpExpTime_MouseUp);
 			// 
 			// lbl7d
 			// 

@@ -1036,6 +1036,11 @@ namespace FileTicket_Wizard
 
 		private void dtpExpTime_ValueChanged(object sender, System.EventArgs e)
 		{
+			// Mono raises this inside the spinner's mouse-down and its repeat timer; a message box
+			// then takes the mouse-up the spinner waits for, and it keeps stepping. dtpExpTime_MouseUp
+			// checks once the button is up.
+			if (Control.MouseButtons != MouseButtons.None)
+				return;
 			//set these event handlers to empty-so we don't get into a infinite loop!
 			dtpExpTime.ValueChanged -= new System.EventHandler(this.dtpExpTime_ValueChanged);
 			dtpExpDate.ValueChanged -= new System.EventHandler(this.dtpExpDate_ValueChanged);
@@ -1063,6 +1068,11 @@ namespace FileTicket_Wizard
 			dtpExpDate.ValueChanged += new System.EventHandler(this.dtpExpDate_ValueChanged);
 			dtpExpTime.ValueChanged += new System.EventHandler(this.dtpExpTime_ValueChanged);
 
+		}
+
+		private void dtpExpTime_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			dtpExpTime_ValueChanged(sender, e);
 		}
 
 		private void dtpExpDate_ValueChanged(object sender, System.EventArgs e)
