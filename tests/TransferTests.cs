@@ -94,6 +94,22 @@ namespace FileCourier.Tests
 		}
 
 		[Fact]
+		public void LockedTicketsLinkAnswersWithTheLockAtOnce()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket ticket = fc.NewTicket(Content(5000), "secret", 3, DateTime.Now.AddDays(1));
+				ticket.FileTicketState_ID = "PWLOCKED";
+				fc.Listen();
+
+				// The courier asks for the ticket's details first, the only request a locked ticket answers.
+				WebException refused = Assert.Throws<WebException>(() => new WebClient().DownloadData(ticket.DownloadLink));
+				Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+				Assert.Equal("30", new System.IO.StreamReader(refused.Response.GetResponseStream()).ReadToEnd().Trim());
+			}
+		}
+
+		[Fact]
 		public void TrayIconChangesAskedForOnAnotherThreadHappenOnTheTrayFormsThread()
 		{
 			using (BehindLicence fc = new BehindLicence())

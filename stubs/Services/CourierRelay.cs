@@ -1,8 +1,10 @@
 // Stands in for the courier relay server: the web service behind ZalsaTra.CourierService, which
 // relays a transfer from the issuer's FileCourier to a recipient, plus the recipient's side,
-// GET /FC/TicketHolder.aspx?FT=<DownloadArg>[&PW=<password>]. A recipient's request is queued for the
-// issuer; the issuer picks it up (IsRequested, GetRequest), answers with a FileHeader and compressed
-// blocks, and the recipient gets the file rebuilt from the blocks or the header's error message.
+// GET /FC/TicketHolder.aspx?FT=<DownloadArg>[&PW=<password>]. For a recipient's fetch the relay queues
+// requests for the issuer, who picks each up (IsRequested, GetRequest): first an information request,
+// whose FileHeader tells the ticket's state, then, when that header has no error, the download, answered
+// with a FileHeader and compressed blocks. The recipient gets the file rebuilt from the blocks or the
+// header's error message.
 // Billing: SendFileHeader's CustomerProfile answers unpaid unless a test's own call to MarkPaid marked
 // that issuer paid.
 using System;
@@ -226,7 +228,7 @@ namespace Services
 		// Asks the issuer for a cached upload of a ticket from its first block.
 		public FileTicketIdentity QueueCacheRequest(long issuerId, long fileTicketId)
 		{
-			FileTicketIdentity request = NewRequest(issuerId, fileTicketId, "", "");
+			FileTicketIdentity request = NewRequest(issuerId, fileTicketId, "", "", false);
 			request.IsDormantIssuer = true;
 			lock (m_lock)
 				Queue(new Transfer(), request);
@@ -289,7 +291,7 @@ namespace Services
 		public void ServeTicket(HttpListenerContext context)
 		{
 			string downloadArg = context.Request.QueryString["FT"];
-			string password = context.Request.QueryString["PW"];
+			string password = context.Request.QueryString["PW"] ?? "";
 			FileTicketKey key = new FileTicketKey(downloadArg);
 			if (!key.valid)
 			{
@@ -299,7 +301,6 @@ namespace Services
 			long issuer = (long)key.fcid;
 			long ticket = (long)key.ftid;
 
-			Transfer transfer = new Transfer();
 			FileHeader cachedHeader = null;
 			BlockHeader[] cachedBlocks = null;
 			lock (m_lock)
@@ -310,19 +311,6 @@ namespace Services
 					cachedHeader = cached.Header;
 					cachedBlocks = new BlockHeader[cached.Blocks.Count];
 					cached.Blocks.Values.CopyTo(cachedBlocks, 0);
-				}
-				else
-				{
-					Queue(transfer, NewRequest(issuer, ticket, password == null ? "" : password, context.Request.RemoteEndPoint.Address.ToString()));
-					DateTime deadline = DateTime.Now + WaitTime;
-					while (transfer.Header == null && !transfer.Ended)
-						if (!WaitUntil(deadline))
-							break;
-					if (transfer.Header == null)
-					{
-						transfer.Ended = true;
-						m_waiting.Remove(transfer);
-					}
 				}
 			}
 
@@ -337,19 +325,16 @@ namespace Services
 				context.Response.Close();
 				return;
 			}
-			FileHeader header = transfer.Header;
-			if (header == null)
-			{
-				Answer(context, 504, "The issuer's FileCourier did not answer within " + WaitTime.TotalSeconds + " seconds; it may not be running.");
+			// As a ticket holder page does, the ticket's details come first: the issuer answers an
+			// information request with the ticket's state, and only a ticket without an error is fetched.
+			string receiver = context.Request.RemoteEndPoint.Address.ToString();
+			Transfer details = Request(NewRequest(issuer, ticket, password, receiver, true));
+			if (AnsweredWithError(context, details))
 				return;
-			}
-			// The header's ErrorCode holds a Common.ErrorCodes value; NO_ERROR and FT_READY mean the file follows.
-			if (header.ErrorCode != (int)Common.ErrorCodes.NO_ERROR && header.ErrorCode != (int)Common.ErrorCodes.FT_READY)
-			{
-				End(transfer);
-				Answer(context, 403, header.ErrorMessage);
+			End(details);
+			Transfer transfer = Request(NewRequest(issuer, ticket, password, receiver, false));
+			if (AnsweredWithError(context, transfer))
 				return;
-			}
 			if (!transfer.Profile.IsGoodState)
 			{
 				End(transfer);
@@ -405,9 +390,48 @@ namespace Services
 			}
 		}
 
+		// Queues a request for the issuer and waits for the header it answers with (none after WaitTime).
+		private Transfer Request(FileTicketIdentity request)
+		{
+			Transfer transfer = new Transfer();
+			lock (m_lock)
+			{
+				Queue(transfer, request);
+				DateTime deadline = DateTime.Now + WaitTime;
+				while (transfer.Header == null && !transfer.Ended)
+					if (!WaitUntil(deadline))
+						break;
+				if (transfer.Header == null)
+				{
+					transfer.Ended = true;
+					m_waiting.Remove(transfer);
+				}
+			}
+			return transfer;
+		}
+
+		// Answers the recipient when the issuer sent no header or a header with an error.
+		private bool AnsweredWithError(HttpListenerContext context, Transfer transfer)
+		{
+			FileHeader header = transfer.Header;
+			if (header == null)
+			{
+				Answer(context, 504, "The issuer's FileCourier did not answer within " + WaitTime.TotalSeconds + " seconds; it may not be running.");
+				return true;
+			}
+			// The header's ErrorCode holds a Common.ErrorCodes value; NO_ERROR and FT_READY mean the file follows.
+			if (header.ErrorCode != (int)Common.ErrorCodes.NO_ERROR && header.ErrorCode != (int)Common.ErrorCodes.FT_READY)
+			{
+				End(transfer);
+				Answer(context, 403, header.ErrorMessage);
+				return true;
+			}
+			return false;
+		}
+
 		#endregion
 
-		private static FileTicketIdentity NewRequest(long issuerId, long fileTicketId, string password, string receiverAddress)
+		private static FileTicketIdentity NewRequest(long issuerId, long fileTicketId, string password, string receiverAddress, bool infoOnly)
 		{
 			FileTicketIdentity request = new FileTicketIdentity();
 			request.IssuerID = issuerId;
@@ -416,7 +440,7 @@ namespace Services
 			request.TicketPassword = password;
 			request.StartBlockNumber = 1;
 			request.ReceiverIPAddress = receiverAddress;
-			request.IsInfoOnly = false;
+			request.IsInfoOnly = infoOnly;
 			return request;
 		}
 

@@ -2,6 +2,8 @@
 //   /FC/D/CourierService.asmx              the courier web service (CourierRelay)
 //   /FC/TicketHolder.aspx?FT=...[&PW=...]  a recipient fetching a FileTicket (CourierRelay)
 //   /Build/MilaZo/LicenseWebService.asmx   the licence web service, which always refuses (LicenceService)
+//   /FC/MilaZo/LicenseWebService.asmx      the same, where an enterprise setup with the address
+//                                          http://<host>/FC points it
 // Services.exe runs one; a test may host one in-process and use the methods below.
 using System;
 using System.Net;
@@ -14,6 +16,7 @@ namespace Services
 	{
 		public const string CourierPath = "/FC/D/CourierService.asmx";
 		public const string LicencePath = "/Build/MilaZo/LicenseWebService.asmx";
+		public const string EnterpriseLicencePath = "/FC/MilaZo/LicenseWebService.asmx";
 		public const string TicketHolderPath = "/FC/TicketHolder.aspx";
 
 		private int m_port;
@@ -129,7 +132,7 @@ namespace Services
 			{
 				if (path.Equals(CourierPath, StringComparison.OrdinalIgnoreCase))
 					m_courier.Handle(context);
-				else if (path.Equals(LicencePath, StringComparison.OrdinalIgnoreCase))
+				else if (path.Equals(LicencePath, StringComparison.OrdinalIgnoreCase) || path.Equals(EnterpriseLicencePath, StringComparison.OrdinalIgnoreCase))
 					m_licence.Handle(context);
 				else if (path.Equals(TicketHolderPath, StringComparison.OrdinalIgnoreCase))
 					m_relay.ServeTicket(context);
