@@ -123,6 +123,30 @@ namespace FileCourier.Tests
 		}
 
 		[Fact]
+		public void DeleteFileRemovesTheStoredCopyButNeverTheSourceOfALiveFile()
+		{
+			tblFile copied = new tblFile(conn, Inst, Ticket("copied.txt").File_ID);
+			tblFile live = new tblFile(conn, Inst, Ticket("live.txt", type: "Live").File_ID);
+
+			tblFile.DeleteFile(conn, Inst, copied.File_ID);
+			tblFile.DeleteFile(conn, Inst, live.File_ID);
+
+			Assert.False(File.Exists(copied.SavedName));
+			Assert.True(File.Exists(Path.Combine(folder, "live.txt")));
+			Assert.False(Exists(() => new tblFile(conn, Inst, live.File_ID)));
+		}
+
+		[Fact]
+		public void DownloadsMadeInTheSameSecondEachGetTheirOwnRow()
+		{
+			tblDownload first = new tblDownload(conn, Inst, 11, 7);
+			tblDownload second = new tblDownload(conn, Inst, 12, 7);
+
+			Assert.NotEqual(first.Download_ID, second.Download_ID);
+			Assert.Equal(new[] {11, 12}, new[] {new tblDownload(conn, Inst, first.Download_ID).FileTicket_ID, new tblDownload(conn, Inst, second.Download_ID).FileTicket_ID});
+		}
+
+		[Fact]
 		public void CountersIncrementInTheDatabase()
 		{
 			tblFileTicket ticket = Ticket("count.txt");

@@ -88,18 +88,24 @@ namespace FendaLix.AccessDB
 				Object result2;
 				result2 = null;
 				conn.Open();
-				// test to see if there is alreday an instance row for this process and
-				// application instance
-				result2 = cmd2.ExecuteScalar();
-				// if NO rows existed, then insert a new row and then read it
-				if (result2 == null)
+				try
 				{
-					// Insert, then run the same select again on the still-open connection to read
-					// back the new ID.
-					cmd.ExecuteNonQuery();
+					// test to see if there is alreday an instance row for this process and
+					// application instance
 					result2 = cmd2.ExecuteScalar();
+					// if NO rows existed, then insert a new row and then read it
+					if (result2 == null)
+					{
+						// Insert, then run the same select again on the still-open connection to read
+						// back the new ID.
+						cmd.ExecuteNonQuery();
+						result2 = cmd2.ExecuteScalar();
+					}
 				}
-				conn.Close();
+				finally
+				{
+					conn.Close();
+				}
 
 				// The unboxing cast needs an Int32 result; a null result throws here.
 				applicationInstance_ID = (int)result2;
@@ -435,8 +441,14 @@ namespace FendaLix.AccessDB
 			// Open the connection and use the ExecuteScalar() method of the 
 			// OleDbCommand Class to retrieve the row of the recordset.
 			cp.Open();
-			maxSimDwnld = Convert.ToInt32(cmd.ExecuteScalar());
-			cp.Close();
+			try
+			{
+				maxSimDwnld = Convert.ToInt32(cmd.ExecuteScalar());
+			}
+			finally
+			{
+				cp.Close();
+			}
 
 			return maxSimDwnld;
 		}
@@ -509,8 +521,9 @@ namespace FendaLix.AccessDB
 			try 
 			{
 				rowsAffected = cmd.ExecuteNonQuery();
-				// The cached update time changes only when the command ran without throwing.
+				// The cached update time and instance change only when the command ran without throwing.
 				updateDateTime = ModDateTime;
+				updateInstance_ID = instID;
 			} 
 			catch (Exception ex)
 			{

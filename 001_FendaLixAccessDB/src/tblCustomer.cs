@@ -60,6 +60,7 @@ namespace FendaLix.AccessDB
 				}
 				else
 				{
+					conn.Close();
 					ApplicationException e1 = new ApplicationException("Customer data not found in database");
 					throw e1;
 				}
@@ -124,9 +125,8 @@ namespace FendaLix.AccessDB
 			try
 			{
 				iaff = cmd.ExecuteNonQuery();
-				// Only the cached time is refreshed here; updateInstance_ID keeps the value read
-				// at load time.
 				updateDateTime = dtTemp;
+				updateInstance_ID = instID;
 			}
 			catch (Exception ex)
 			{

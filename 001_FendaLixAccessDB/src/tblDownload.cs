@@ -91,13 +91,10 @@ namespace FendaLix.AccessDB
 			int rowsAdded = cmd.ExecuteNonQuery();
 			if ( rowsAdded > 0 )
 			{
-				// The new row is found again by its creation timestamp at whole-second precision;
-				// this relies on no other row sharing that exact second, otherwise ExecuteScalar
-				// returns the first matching Download_ID.
-				string strGetID = "SELECT Download_ID FROM tblDownload where CreateDateTime=?";
+				// The new row's Download_ID is the identity this connection's insert made; other
+				// rows made in the same second do not share it.
+				string strGetID = "SELECT @@IDENTITY";
 				OleDbCommand cmdGetID = new OleDbCommand( strGetID, conn );
-				cmdGetID.Parameters.Add( new OleDbParameter( "CreateDateTime", OleDbType.DBTimeStamp ) );
-				cmdGetID.Parameters["CreateDateTime"].Value = createTime.ToString( "yyyy-MMM-dd HH:mm:ss" );
 				cmdGetID.CommandType = System.Data.CommandType.Text;
 				cmdGetID.UpdatedRowSource = System.Data.UpdateRowSource.OutputParameters;
 

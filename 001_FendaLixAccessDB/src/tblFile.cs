@@ -145,14 +145,14 @@ namespace FendaLix.AccessDB
 					// one second.
 					strTemp = strTemp + System.DateTime.Now.Ticks.ToString().Substring(0,12) + fileInfo.Extension;
 					System.IO.FileInfo newFile = new System.IO.FileInfo(strTemp);
-					// The second try builds its name the same way a moment later, so a clash
-					// within the same second usually recurs and ends in the exception.
+					// The second try takes the whole tick count, so it does not meet the same
+					// truncated name again.
 					if (newFile.Exists) 
 					{
 						//temp name exists
 						strTemp = strFileStorageDir;
 						if (!strFileStorageDir.EndsWith("\\")) strTemp += "\\";
-						strTemp = strTemp + System.DateTime.Now.Ticks.ToString().Substring(0,12) + fileInfo.Extension;
+						strTemp = strTemp + System.DateTime.Now.Ticks.ToString() + fileInfo.Extension;
 						newFile = new System.IO.FileInfo(strTemp);
 						if (newFile.Exists) 
 						{
@@ -278,6 +278,8 @@ namespace FendaLix.AccessDB
 					{
 						try
 						{
+							// The copy was made read-only, which File.Delete refuses.
+							System.IO.File.SetAttributes(strTemp, System.IO.FileAttributes.Normal);
 							System.IO.File.Delete(strTemp);
 						}
 						catch{}
@@ -369,8 +371,9 @@ namespace FendaLix.AccessDB
 		#region Public Methods
 
 		/// <summary>
-		/// Deletes the record, then deletes the stored file only when no other record still names
-		/// the same SavedName, so shared copies survive until their last record goes.
+		/// Deletes the record, then deletes the stored copy only when no other record still names
+		/// the same SavedName, so shared copies survive until their last record goes. A "Live"
+		/// record's SavedName is the user's own file, which is never deleted.
 		/// </summary>
 		public static void DeleteFile(string strconn,int instanceID,int iFileID)
 		{
@@ -405,6 +408,7 @@ namespace FendaLix.AccessDB
 				ApplicationException ee = new ApplicationException("Failed to delete file record");
 				throw ee;
 			}
+			string fileType = new tblFile(strconn, instanceID, iFileID).FileType;
 
 			string strIns = "DELETE from tblFile where File_ID=?";
 			OleDbCommand cmd = new OleDbCommand(strIns,conn1);
@@ -433,10 +437,10 @@ namespace FendaLix.AccessDB
 			cmd2.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 
 			object temp2 = cmd2.ExecuteScalar();
-			if (temp2 == null)
+			if (temp2 == null && fileType == "File" && System.IO.File.Exists(temp1.ToString()))
 			{
-				// For a Live entry SavedName is the source path, so this deletes the user's
-				// original file once its last record is removed.
+				// The copy was made read-only, which File.Delete refuses.
+				System.IO.File.SetAttributes(temp1.ToString(), System.IO.FileAttributes.Normal);
 				System.IO.File.Delete(temp1.ToString());
 			}
 			conn1.Close();

@@ -90,6 +90,7 @@ namespace FendaLix.AccessDB
 				}
 				else	// Else there is NO record to read on data link
 				{
+					conn.Close();
 					throw new System.ApplicationException("FileCourier data not found in database");
 				}
 				// ChangeClientDateTime and ChangeClientEnabled are read from the same first row.
@@ -178,6 +179,7 @@ namespace FendaLix.AccessDB
 			{
 				rowsAffected = cmd.ExecuteNonQuery();
 				updateDateTime = ModDateTime;
+				updateInstance_ID = instID;
 			} 
 			catch (Exception ex)
 			{

@@ -428,6 +428,7 @@ namespace FendaLix.AccessDB
 						ApplicationException("Failed to retrieve attachment file name");				
 					throw(appe);
 				}
+				string fileType = new tblFile(strconn, instanceID, Convert.ToInt32(oValue2)).FileType;
 				// else, execute sql to delete from database
 				string strsqldelFile = "DELETE from tblFile WHERE File_ID=?";
 				OleDbCommand odcmd = new OleDbCommand(strsqldelFile, conn);
@@ -444,7 +445,13 @@ namespace FendaLix.AccessDB
 				// else, we deleted the records from the database
 				// Now, let's see if we can delete the actual file.				
 				try {
-					System.IO.File.Delete(Convert.ToString(oResultFilePath));
+					// As in the delete by DownloadLink, only a "File" row has a copy of its own,
+					// and that copy is read-only.
+					if (fileType == "File") {
+						System.IO.File.SetAttributes(Convert.ToString(oResultFilePath),
+							System.IO.FileAttributes.Normal);
+						System.IO.File.Delete(Convert.ToString(oResultFilePath));
+					}
 				}
 				catch {
                     // ignore error...
@@ -858,9 +865,10 @@ namespace FendaLix.AccessDB
 			int iResult=0;
 			try {
 				iResult = cmd.ExecuteNonQuery();
-				// The cached UpdateDateTime is set once the statement runs without error, even if
-				// it matched no row and the method goes on to return false.
+				// The cached UpdateDateTime and UpdateInstance_ID are set once the statement runs
+				// without error, even if it matched no row and the method goes on to return false.
 				updateDateTime = dtNow;
+				updateInstance_ID = instID;
 			}
 			catch(Exception e)
 			{

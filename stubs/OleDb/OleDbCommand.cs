@@ -2,8 +2,9 @@
 // as the Microsoft Jet 4.0 provider ran them. Mono's OleDb throws NotImplementedException; these hand
 // the statement on to Mono.Data.Sqlite after doing what Jet did for the given SQL:
 // "?" and "@name" markers bind by position, a DBTimeStamp given as "yyyy-MMM-dd HH:mm:ss" text is
-// stored as that date, "[table.column]" means table.column, and UPDATE may name its SET columns with
-// their table. Only the members the tbl* classes call.
+// stored as that date, "[table.column]" means table.column, UPDATE may name its SET columns with
+// their table, and @@IDENTITY is the key of the connection's last insert. Only the members the tbl*
+// classes call.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -166,7 +167,7 @@ namespace System.Data.OleDb
 		/// </summary>
 		private SqliteCommand ToSqlite()
 		{
-			string sql = BracketedColumn.Replace(commandText, "$1.$2");
+			string sql = BracketedColumn.Replace(commandText, "$1.$2").Replace("@@IDENTITY", "last_insert_rowid()");
 			if (sql.TrimStart().StartsWith("UPDATE", StringComparison.OrdinalIgnoreCase))
 			{
 				int where = sql.IndexOf(" WHERE ", StringComparison.OrdinalIgnoreCase);
