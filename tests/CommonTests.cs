@@ -40,6 +40,19 @@ namespace FileCourier.Tests
 			Assert.Equal("3091204736188929", new Crypto(Crypto.SymmProvEnum.Rijndael).Decrypting(stored, key));
 		}
 
+		[Fact]
+		public void EveryCipherAndThePackedFormsGiveBackTextBeyondAsciiAndLargeBlocks()
+		{
+			foreach (Crypto.SymmProvEnum cipher in new[] {Crypto.SymmProvEnum.DES, Crypto.SymmProvEnum.RC2, Crypto.SymmProvEnum.Rijndael})
+				Assert.Equal("Zoë Lee", new Crypto(cipher).Decrypting(new Crypto(cipher).Encrypting("Zoë Lee", "System"), "System"));
+
+			byte[] block = new byte[200000];
+			new Random(1).NextBytes(block);
+			Crypto crypto = new Crypto(Crypto.SymmProvEnum.Rijndael);
+			Assert.Equal(block, crypto.DecryptBlock(crypto.EncryptBlock(block, "System"), "System"));
+			Assert.Equal("Zoë Lee", Compress.UnPackString(Compress.PackString("Zoë Lee")));
+		}
+
 		// The tests' settings: InformationLevel 2, LogDir TestLogs, SystemAdmin admin@localhost.
 		static string LogText()
 		{
@@ -74,6 +87,19 @@ namespace FileCourier.Tests
 			string mail = Directory.GetFiles(inbox).Select(File.ReadAllText).Single(text => text.Contains(error));
 			Assert.Contains("To: <admin@localhost>", mail);
 			Assert.Contains(error, LogText());
+
+			// A mail server that cannot be reached does not stop the line being logged.
+			string unmailed = "an unmailed error " + Guid.NewGuid();
+			System.Web.Mail.SmtpMail.SmtpServer = "nowhere.invalid";
+			try
+			{
+				LogUtil.LogLine(unmailed, LogUtil.ERROR);
+			}
+			finally
+			{
+				System.Web.Mail.SmtpMail.SmtpServer = "localhost";
+			}
+			Assert.Contains(unmailed, LogText());
 		}
 
 		[Fact]

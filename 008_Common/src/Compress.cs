@@ -33,7 +33,7 @@ namespace Common
 			{
 
 				byte[] finbytes = UnPackData(bytInput);
-				st_Out = System.Text.Encoding.ASCII.GetString(finbytes, 0, finbytes.Length);
+				st_Out = System.Text.Encoding.UTF8.GetString(finbytes, 0, finbytes.Length);
 				return st_Out;
 			}
 			catch(Exception exc)

@@ -82,8 +82,10 @@ namespace Common
 			Phrase = LegalKey;
 
 
-			_Key = new byte[24];
-			_IV = new byte[16];
+			// Rijndael takes a 24-byte key and a 16-byte IV; DES and RC2 take the key size they
+			// allow and an IV of their 8-byte block.
+			_Key = new byte[Math.Min(24, mobjCryptoService.LegalKeySizes[0].MaxSize / 8)];
+			_IV = new byte[mobjCryptoService.BlockSize / 8];
 
 			byte[] PhraseAsByte = System.Text.Encoding.ASCII.GetBytes(Phrase);
 
@@ -91,12 +93,12 @@ namespace Common
 			objHash.ComputeHash(PhraseAsByte);
 			byte[] EncryptionKey = objHash.Hash;
 
-			for (int i = 0; i < 24; i++)
+			for (int i = 0; i < _Key.Length; i++)
 			{
 				_Key[i] = EncryptionKey[i];
 			}
 
-			for (int i = 24; i < 40; i++)
+			for (int i = 24; i < 24 + _IV.Length; i++)
 			{
 				_IV[i - 24] = EncryptionKey[i];
 			}
@@ -109,9 +111,9 @@ namespace Common
 		//Encrypt string by giving Source and Key
 		public string Encrypting(string Source, string Key)
 		{
-			// creates a buffer for the source which should encrypted
-			ASCIIEncoding objASCIIEncoding = new ASCIIEncoding();
-			byte[] _Buffer = objASCIIEncoding.GetBytes(Source);
+			// creates a buffer for the source which should encrypted; Decrypting reads it back as
+			// UTF-8, which is the same bytes as ASCII for ASCII text.
+			byte[] _Buffer = Encoding.UTF8.GetBytes(Source);
 			MemoryStream objMemoryStream = new MemoryStream();
 
 			// generates _Key and _IV
@@ -191,9 +193,12 @@ namespace Common
 			ICryptoTransform objCryptoTransform = mobjCryptoService.CreateDecryptor();
 			CryptoStream objCryptoStream = new CryptoStream(objMemoryStream, objCryptoTransform, CryptoStreamMode.Read);
 
-			//Reads the decrypted data into the buffer
-            objCryptoStream.Read(bSource, 0, 131072);
-			return bSource;
+			//Reads all the decrypted data, a buffer at a time
+			MemoryStream objOutStream = new MemoryStream();
+			int iRead;
+			while ((iRead = objCryptoStream.Read(bSource, 0, bSource.Length)) > 0)
+				objOutStream.Write(bSource, 0, iRead);
+			return objOutStream.ToArray();
 		}
 
 	}

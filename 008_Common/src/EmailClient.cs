@@ -29,7 +29,8 @@ namespace Common
 		{
 			lock(m_lock)
 			{
-				if (m_instance == null)
+				// A client whose queue could not be opened is made again.
+				if (m_instance == null || m_instance.m_messageQueue == null)
 					m_instance = new EmailClient();
 			}
 			return m_instance;
@@ -52,9 +53,9 @@ namespace Common
             if (customerID_ == 0)
                 throw new ArgumentException("Customer id is not set for email.");
             if (emailAddress_ == null)
-                throw new ArgumentNullException("Email address cannot be null.");
+                throw new ArgumentNullException("emailAddress_", "Email address cannot be null.");
             if (label_ == null)
-                throw new ArgumentNullException("Email label cannot be null.");
+                throw new ArgumentNullException("label_", "Email label cannot be null.");
 
             email.CustomerID = customerID_;
             email.EmailAddress = emailAddress_;

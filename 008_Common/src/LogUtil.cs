@@ -190,8 +190,17 @@ namespace Common
 
 			//Error logging is intercepted here to send out email.
 			if (level_ == LogUtil.ERROR)
-				SmtpMail.Send(m_emailSender, m_admin,
-					MyProcessName() + " on " + Dns.GetHostName() + " Error", msg_);
+			{
+				try
+				{
+					SmtpMail.Send(m_emailSender, m_admin,
+						MyProcessName() + " on " + Dns.GetHostName() + " Error", msg_);
+				}
+				catch (Exception exc)
+				{
+					HandleError(exc);
+				}
+			}
 		}
 
 		public static void LogLine(string msg_, int level_)
