@@ -289,20 +289,19 @@ namespace FendaLix.MAPI
             // that may show the logon dialog.
             if(MAPILogon(windowhandle, null, null, 0, 0, ref Session) != 0)
             {
-                // blnLoggedOn is set after this call whatever this call returns.
                 intReturnCode = MAPILogon(windowhandle, null, null, MAPI_LOGON_UI, 0, ref Session);
-                blnLoggedOn = true;
             }
+            // Whichever attempt opened the session, it is logged off after the send.
+            blnLoggedOn = intReturnCode == SUCCESS_SUCCESS;
 
             // A zero session handle lets Simple MAPI use its own session for this call.
             // MAPI_DIALOG shows the compose window, so control returns only when the user sends or
             // closes it.
             intReturnCode = MAPISendMail(System.IntPtr.Zero, windowhandle, msgMessage, MAPI_DIALOG, 0);
 
-            // When blnLoggedOn is set, the code reported below comes from MAPILogoff, not from
-            // MAPISendMail.
+            // The code reported below is MAPISendMail's, whatever MAPILogoff returns.
             if(blnLoggedOn)
-                intReturnCode = MAPILogoff(Session, windowhandle, 0, 0); 
+                MAPILogoff(Session, windowhandle, 0, 0); 
 
             string strError = "";
             // Codes that are not listed leave strError empty, so the console line then shows an
@@ -440,6 +439,8 @@ namespace FendaLix.MAPI
             Marshal.FreeHGlobal(pRecipSender);
             Marshal.DestroyStructure(pRecipRecipient, typeof(MapiRecipDesc));
             Marshal.FreeHGlobal(pRecipRecipient);
+            // The mail client has read the attachment by the time MAPISendMail returns.
+            File.Delete(strTempPath);
         } 
     } 
 } 
