@@ -187,6 +187,8 @@ namespace FendaLix.HTML
 				psi.FileName = link.AbsoluteUri;			
 				psi.UseShellExecute = true;
 				Process pr = Process.Start(psi);
+				if (pr != null)
+					pr.Dispose();
 			}
 		}
 
