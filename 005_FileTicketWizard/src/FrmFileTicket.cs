@@ -218,6 +218,9 @@ namespace FileTicket_Wizard
 					txtFileName.Text = "";
 					lbl1c.Visible = false;
 					lblFileSize.Visible = false;
+					// The file page has no file until the dialog below gives one.
+					panels[1].IsValid = false;
+					cmdNext.Enabled = false;
 					EventArgs ea = new EventArgs();
 					ea = EventArgs.Empty;
 					// This reopens the dialog, which can call updateFileName again. Picking
@@ -306,6 +309,7 @@ namespace FileTicket_Wizard
 			catch (System.Exception excep) 
 			{
 				Console.WriteLine("{0}", excep.Message);
+				MessageBox.Show(this, excep.Message, "FileTicket Wizard - Send error.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				emailclientlaunched = false;
 			}
 
@@ -323,6 +327,9 @@ namespace FileTicket_Wizard
 				// Reads the default value of HKLM\SOFTWARE\Clients\Mail, which names the default
 				// mail client.
 				object key = Reg_Mail.GetValue("");
+				Reg_Mail.Close();
+				Reg_Clients.Close();
+				Reg_Software.Close();
 				if (key.ToString() == "Hotmail")
 					bReturn = true;
 				else
@@ -1256,6 +1263,14 @@ namespace FileTicket_Wizard
 					// the user doesn't want to quit yet
 					e.Cancel = true;
 				}
+			}
+			// A FileTicket still being made is stopped before the form goes, so the worker
+			// no longer calls into it.
+			if (!e.Cancel && m_WorkerThread != null)
+			{
+				m_EventStopThread.Set();
+				while (!m_WorkerThread.Join(100))
+					Application.DoEvents();
 			}
 		}
 
