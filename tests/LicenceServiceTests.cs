@@ -1,8 +1,16 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using MilaZo;
 using Services;
 using Xunit;
+
+using static FileCourier.Tests.Handlers;
 
 namespace FileCourier.Tests
 {
@@ -39,6 +47,50 @@ namespace FileCourier.Tests
 			finally
 			{
 				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void ClientChangePollKeepsTheTrayAnsweringAndWaitsAMinuteAfterAFailure()
+		{
+			TestDatabase.BesideExecutable();
+			// A licence service that takes the call and never answers, on the port tests/App.config names.
+			TcpListener silent = new TcpListener(IPAddress.Loopback, 18090);
+			silent.Start();
+			// FrmFCActivity's poll, with the members it uses, on this thread as on the tray's.
+			FrmFCActivity tray = (FrmFCActivity)FormatterServices.GetUninitializedObject(typeof(FrmFCActivity));
+			GC.SuppressFinalize(tray);
+			Action<string, object> set = (name, value) => typeof(FrmFCActivity).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tray, value);
+			set("ftDBase", new FTDataBase());
+			set("timerChangeC", new System.Windows.Forms.Timer());
+			set("cmnuActivity_Messages", new MenuItem());
+			Form window = new Form();
+			IntPtr handle = window.Handle;
+			try
+			{
+				// While the call waits, the tray's thread still answers the windows; then the service hangs up.
+				Task<bool> answered = Task.Run(() =>
+				{
+					using (TcpClient caller = silent.AcceptTcpClient())
+					{
+						bool done = false;
+						window.BeginInvoke(new MethodInvoker(delegate { done = true; }));
+						for (int i = 0; i < 100 && !done; i++)
+							Thread.Sleep(100);
+						return done;
+					}
+				});
+				typeof(FrmFCActivity).GetMethod("ChangeClient", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tray, null);
+
+				Assert.True(answered.Result);
+				System.Windows.Forms.Timer timer = Field<System.Windows.Forms.Timer>(tray, "timerChangeC");
+				Assert.True(timer.Enabled && timer.Interval > 50000, "next poll in " + timer.Interval + " ms");
+				timer.Dispose();
+			}
+			finally
+			{
+				silent.Stop();
+				window.Dispose();
 			}
 		}
 	}

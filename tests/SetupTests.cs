@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using FendaLix.AccessDB;
 using Services;
@@ -32,8 +35,15 @@ namespace FileCourier.Tests
 				Click(form, "cmdNext_Click");
 				Field<TextBox>(form, "txtEmail").Text = "ann@example.com";
 				Field<TextBox>(form, "txtPassword").Text = "secret";
-				Field<TextBox>(form, "txtConfirmPassword").Text = "secret";
+				Field<TextBox>(form, "txtConfirmPassword").Text = "secret!";
 				Field<TextBox>(form, "txtReminder").Text = "pet";
+				// Passwords that differ are cleared, and Next waits for them again.
+				Task<string[]> asked = StatusWindowTests.Answer(DialogResult.OK);
+				Click(form, "cmdNext_Click");
+				Assert.Equal(new string[] {"Password Confirmation"}, asked.Result);
+				Assert.False(Field<Button>(form, "cmdNext").Enabled);
+				Field<TextBox>(form, "txtConfirmPassword").Text = "secret";
+				Field<TextBox>(form, "txtPassword").Text = "secret";
 				Click(form, "cmdNext_Click");
 				Assert.Equal("Ann", Field<TextBox>(form, "txtDFirstName").Text);
 				Click(form, "cmdNext_Click");
@@ -49,6 +59,43 @@ namespace FileCourier.Tests
 			finally
 			{
 				services.Stop();
+			}
+		}
+
+		[Fact]
+		public void EnterpriseSetupWithAServerAddressThatIsNoAddressSaysSoAndRegistersNothing()
+		{
+			TestDatabase.BesideExecutable();
+			string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+			string before = File.ReadAllText(config);
+			FrmConfig.UpdateConfig("Lanvitra.EnterpriseInstall", "true");
+			TestDatabase.ReloadSettings();
+			try
+			{
+				FTDataBase db = new FTDataBase();
+				FrmInstall form = new FrmInstall(ref db);
+				form.Show();
+				Click(form, "cmdNext_Click");
+				Field<TextBox>(form, "txtFirstName").Text = "Ann";
+				Field<TextBox>(form, "txtLastName").Text = "Lee";
+				Field<TextBox>(form, "txtCorpURL").Text = "our server";
+				Click(form, "cmdNext_Click");
+				Field<TextBox>(form, "txtEmail").Text = "ann@example.com";
+				Field<TextBox>(form, "txtConfirmPassword").Text = "secret";
+				Field<TextBox>(form, "txtPassword").Text = "secret";
+				Field<TextBox>(form, "txtReminder").Text = "pet";
+				Click(form, "cmdNext_Click");
+				Click(form, "cmdNext_Click");
+
+				Assert.Equal("Setup Failed!", Field<Label>(form, "lbl5Title").Text);
+				Assert.Equal("License Server URI is not formatted correctly.  Please reinstall FileCourier.", Field<Label>(form, "lbl5c").Text);
+				Assert.Null(Field<Thread>(form, "m_WorkerThread"));
+				form.Close();
+			}
+			finally
+			{
+				File.WriteAllText(config, before);
+				TestDatabase.ReloadSettings();
 			}
 		}
 

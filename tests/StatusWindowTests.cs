@@ -21,7 +21,7 @@ namespace FileCourier.Tests
 	public class StatusWindowTests
 	{
 		/// <summary>Answers each message box the window shows, in order; the result is their captions.</summary>
-		private static Task<string[]> Answer(params DialogResult[] answers)
+		internal static Task<string[]> Answer(params DialogResult[] answers)
 		{
 			return Task.Run(() =>
 			{
@@ -78,6 +78,8 @@ namespace FileCourier.Tests
 				// Opened on no tickets, the window takes the focus; Refresh then brings in the new ones.
 				FrmFTStatus status = OpenStatus();
 				Assert.Equal(0, Grid(status).Rows.Count);
+				// With no ticket, View has no file to open and does nothing.
+				Click(status, "mnuFTStatus_View_Click");
 				tblFileTicket masked = fc.NewTicket(new byte[10], "secret", 3, DateTime.Now.AddDays(1));
 				masked.PasswordMask = true;
 				tblFileTicket plain = fc.NewTicket(new byte[10], "open", 3, DateTime.Now.AddDays(1));
@@ -146,6 +148,7 @@ namespace FileCourier.Tests
 				tblFileTicket locked = fc.NewTicket(new byte[10], "pw", 3, DateTime.Now.AddDays(1));
 				locked.FileTicketState_ID = "PWLOCKED";
 				locked.InvalidPwdCount = 6;
+				tblFileTicket expired = fc.NewTicket(new byte[10], "", 3, DateTime.Now.AddDays(-1));
 				fc.Courier.MarkPaid(0);
 				fc.Courier.QueueCacheRequest(0, ready.FileTicket_ID);
 				fc.Listen();
@@ -166,6 +169,15 @@ namespace FileCourier.Tests
 					Assert.Equal(new string[] {"FileCourier - Unlock FileTicket"}, asked.Result);
 					Assert.Equal(new object[] {"READY", 0}, new object[] {fc.Reload(locked).FileTicketState_ID, fc.Reload(locked).InvalidPwdCount});
 					Assert.Equal("READY", Select(status, locked)["StateID"]);
+
+					// A selection in which no ticket is READY cancels none.
+					Select(status, expired);
+					DataGrid grid = Field<DataGrid>(status, "dgFTStatus");
+					grid.Select(status.BindingContext[grid.DataSource, grid.DataMember].Position);
+					asked = Answer(DialogResult.Yes);
+					Click(status, "mnuFTStatus_Cancel_Click");
+					Assert.Equal(new string[] {"FileCourier - Cancel FileTicket"}, asked.Result);
+					Assert.Equal("EXPIRED", fc.Reload(expired).FileTicketState_ID);
 				}
 				finally
 				{

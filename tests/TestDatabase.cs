@@ -22,6 +22,12 @@ namespace FileCourier.Tests
 		static TestDatabase()
 		{
 			new ZalsaTra.CourierService();
+			ReloadSettings();
+		}
+
+		/// <summary>Puts a new client configuration system in place, which reads the settings file again.</summary>
+		public static void ReloadSettings()
+		{
 			Type client = typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
 			typeof(System.Configuration.ConfigurationManager).GetMethod("ChangeConfigurationSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
 				.Invoke(null, new object[] {Activator.CreateInstance(client, true)});

@@ -90,6 +90,12 @@ namespace FileCourier.Tests
 				Assert.Equal("PWLOCKED", fc.Reload(ticket).FileTicketState_ID);
 				// An information request on the locked ticket tells how long the lock lasts.
 				Assert.Equal("30", fc.Handle(ticket, "", true).ErrorMessage);
+				// So does a download, with a wrong password and with the right one: the lock holds.
+				int headers = fc.Courier.Headers().Length;
+				Answers(fc.Handle(ticket, "wrong", false), Common.ErrorCodes.FT_PWLOCKED, "30");
+				Assert.Equal(headers + 1, fc.Courier.Headers().Length);
+				Answers(fc.Handle(ticket, "secret", false), Common.ErrorCodes.FT_PWLOCKED, "30");
+				Assert.Equal("PWLOCKED", fc.Reload(ticket).FileTicketState_ID);
 			}
 		}
 
@@ -168,6 +174,26 @@ namespace FileCourier.Tests
 
 				Assert.True(BehindLicence.WaitFor(() => fc.Courier.CachedFile(0, ticket.FileTicket_ID) != null, 20));
 				Assert.Equal(content, fc.Courier.CachedFile(0, ticket.FileTicket_ID));
+			}
+		}
+
+		[Fact]
+		public void ATransferWhoseBlocksCannotBeSentLeavesTheActivityList()
+		{
+			using (BehindLicence fc = new BehindLicence())
+			{
+				tblFileTicket ticket = fc.NewTicket(Content(4000000), "", 3, DateTime.Now.AddDays(1));
+				fc.Courier.MarkPaid(0);
+				List<string> added = AddedRows(fc);
+				fc.Listen();
+				Task recipient = Task.Run(() => { try { new WebClient().DownloadData(ticket.DownloadLink); } catch (WebException) { } });
+
+				Assert.True(BehindLicence.WaitFor(() => added.Count == 1, 20));
+				// The courier goes away in the middle of the transfer.
+				fc.Courier.Stop();
+
+				Assert.True(BehindLicence.WaitFor(() => fc.Activity.Count() == 0, 30));
+				recipient.Wait(20000);
 			}
 		}
 

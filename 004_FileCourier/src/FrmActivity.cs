@@ -56,6 +56,11 @@ namespace FileCourier
 				{
 					components.Dispose();
 				}
+				// The shared activity data outlives this window: its change events no longer
+				// reach it.
+				System.Windows.Forms.CurrencyManager cm = (System.Windows.Forms.CurrencyManager) this.BindingContext[((FrmFCActivity)frmCallingFormRef).LDSActivity.DsFCActivity, "Activity"];
+				cm.ItemChanged -= new ItemChangedEventHandler(this.ItemChanged);
+				cm.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.ListChanged);
 			}
 			base.Dispose( disposing );
 		}
@@ -174,8 +179,8 @@ namespace FileCourier
 		{
             //Add a local event handling to the lds...
             System.Windows.Forms.CurrencyManager cm = (System.Windows.Forms.CurrencyManager) this.BindingContext[((FrmFCActivity)frmCallingFormRef).LDSActivity.DsFCActivity, "Activity"];
-            // Change events come from the calling form's shared data set. The handler only posts a
-            // refresh.
+            // Change events come from the calling form's shared data set, until Dispose. The handler
+            // only posts a refresh.
             cm.ItemChanged += new ItemChangedEventHandler(this.ItemChanged);
             // Mono raises ItemChanged for a changed percent only while the row is being edited: ListChanged tells of it.
             cm.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.ListChanged);

@@ -195,8 +195,9 @@ namespace FileCourier
 
 		/// <summary>
 		/// Polls the licensing service for a menu, URL or message change, then reschedules
-		/// timerChangeC from the time the server asks for. When driven by timerChangeC this
-		/// synchronous call runs on the UI thread.
+		/// timerChangeC from the time the server asks for. The call runs on a thread of its own
+		/// while this one, the UI thread, keeps answering; a failed call is made again
+		/// NextCallInSeconds later.
 		/// </summary>
 		private void ChangeClient() 
 		{
@@ -213,12 +214,25 @@ namespace FileCourier
 			chgreq.IssuerIPAddress = macInfo.m_IP;
 			chgreq.NextCallInSeconds = 60;
 			chgreq.MacAddress = Convert.ToInt64(this.ftDBase.ThisFileCourier.FileCourier_ID);
+			// No tick starts a second call while this one runs; the end of this method sets the
+			// timer again.
+			this.timerChangeC.Enabled = false;
 
 			try
 			{
+				// Kept when the call fails, so a server that is down is not asked again every second.
+				ftDBase.ThisFileCourier.ChangeClientDateTime = System.DateTime.Now.AddSeconds(chgreq.NextCallInSeconds);
+				bool changed = false;
+				Exception failed = null;
+				Thread call = new Thread(new ThreadStart(delegate { try { changed = lws.ChangeClient(ref chgreq); } catch (Exception ex) { failed = ex; } }));
+				call.Start();
+				while (!call.Join(100))
+					Application.DoEvents();
+				if (failed != null)
+					throw failed;
 				// chgreq is passed by ref, so ChangeCode, ActionMessage and NextCallInSeconds are
 				// read back from the server's reply.
-				if (lws.ChangeClient(ref chgreq)) 
+				if (changed) 
 				{
 					// Success, apparently!!
 					switch (chgreq.ChangeCode)
@@ -231,7 +245,10 @@ namespace FileCourier
 							if (chgreq.ActionMessage.Trim().Length==0)
 								this.cmnuActivity_Messages.Visible = false;
 							else
+							{
+								this.cmnuActivity_Messages.Text = chgreq.ActionMessage.Trim();
 								this.cmnuActivity_Messages.Visible = true;
+							}
 							break;
 						case MilaZo.ChangeClientCode.ccChangeURL:
 							FrmFCActivity.LogLine("Request to change menu URL to: " + chgreq.ActionMessage);

@@ -420,7 +420,7 @@ namespace FileCourier
 				col4.NullText=string.Empty;
 				col4.Width=101;
 				// Both date columns use this same display pattern.
-				col4.Format = "MM/dd/yy HH:mm tt"; 
+				col4.Format = "MM/dd/yy hh:mm tt"; 
 
 				System.Windows.Forms.DataGridTextBoxColumn col5=new System.Windows.Forms.DataGridTextBoxColumn(); 
 				col5.HeaderText = MultiLang.LocalizedStrings.ml_string(167, "Password");
@@ -433,7 +433,7 @@ namespace FileCourier
 				col6.MappingName="Expiry"; 
 				col6.NullText=string.Empty; 
 				col6.Width=101; 
-				col6.Format = "MM/dd/yy HH:mm tt"; 
+				col6.Format = "MM/dd/yy hh:mm tt"; 
 			
 				System.Windows.Forms.DataGridTextBoxColumn col7=new System.Windows.Forms.DataGridTextBoxColumn(); 
 				col7.HeaderText = MultiLang.LocalizedStrings.ml_string(169, "Max Transfers");
@@ -591,24 +591,26 @@ namespace FileCourier
 
 			// Use easyMapi 
 			EasyMAPI mapi;
-            // Any failure while opening the mail client is swallowed here, so the Send menu's own
-            // error message is never reached from this point.
+            // A failure while opening the mail client goes on to the Send menu's own error
+            // message.
             try
             {
                 mapi = new EasyMAPI(this.Handle, strEmailSubject, strEmailBody,strEmailAttachment,fileName, true);    			    
             }
-            catch (Exception ex)
-            { ex.GetType(); }
+            catch (Exception)
+            { throw; }
 
 		}
 
 		/// <summary>
 		/// Opens the stored file of the current row with the program Windows associates with its
-		/// extension. A null current row throws before the shell is called.
+		/// extension. With no rows there is no file to open, and nothing is done.
 		/// </summary>
 		private void ViewFile()
 		{
 			BindingManagerBase bmt = this.BindingContext[dgFTStatus.DataSource, dgFTStatus.DataMember];
+			if (bmt.Count == 0)
+				return;
 			DataRowView curt = bmt.Current as DataRowView;
 			
 			// Get the FileTicket_ID to know which FileTicket to download
@@ -728,9 +730,8 @@ namespace FileCourier
 				// the last selected row visited, not the row that was current before.
 				int iposCurt=bmt.Position;
 				int NoSel=0;
-				// Only rows within VisibleRowCount are checked, so selected rows scrolled out of
-				// view are not collected.
-				for (int i= 0; i < dgFTStatus.VisibleRowCount; i++ )
+				// Every row is checked, so selected rows scrolled out of view are collected too.
+				for (int i= 0; i < bmt.Count; i++ )
 				{
 					if (dgFTStatus.IsSelected(i))
 					{
@@ -761,10 +762,9 @@ namespace FileCourier
 								MultiLang.LocalizedStrings.ml_string(182, "FileCourier - Cancel FileTickets"));
 					}
 				}
-				else
+				else if (NoSel == 0)
 				{
-					// When no selected row is READY, the ID from curt is queued whatever its
-					// state.
+					// With no row selected, the current row is the one to cancel.
 					scFileTicket.Add(curt.Row["ID"].ToString());
 				}
  

@@ -136,6 +136,8 @@ namespace FileCourier
 				try
 				{
 					MilaZo.IssuerRequestStatus returnstatus = LSWS.FirstTimeRegister(license);
+					// A status came back, so an earlier attempt's transport failure no longer holds.
+					bNoLSReturn = false;
 					switch(returnstatus)
 					{
 						case MilaZo.IssuerRequestStatus.SUCCESS:
@@ -406,13 +408,14 @@ namespace FileCourier
 				else
 				{
 					System.Windows.Forms.MessageBox.Show("The passwords don't match.  Please try again.", "Password Confirmation");			
+					// Back on panel 2 before the boxes are cleared, so their TextChanged handlers
+					// mark panel 2 invalid and disable Next; as with the email check, the early
+					// return keeps panel 2 shown.
+					curpanel = 2;
 					txtPassword.Text = "";
 					txtConfirmPassword.Text = "";
 					txtPassword.Focus();
-					// Unlike the email check there is no return here. curpanel is reset to 2, but
-					// the code below still runs and ShowPanel then shows panel 2 with both
-					// password boxes cleared.
-					curpanel = 2;
+					return;
 				}
 				if(!FILECOURIER_PREREG)
 				{
@@ -486,9 +489,9 @@ namespace FileCourier
 								strFailureMessage = "License Server URI is not formatted correctly.  Please reinstall FileCourier.";
 								FrmFCActivity.LogLine("License Server URI is not formatted correctly.  Please reinstall FileCourier.");
 								accountcreated = false;
-								// Setting curpanel to lastpanel here does not stop the worker
-								// thread started below; registration still runs while the failure
-								// panel is shown.
+								// No service was asked: the result panel shows strFailureMessage, and
+								// with curpanel at lastpanel no registration is started below.
+								bNoLSReturn = true;
 								curpanel = lastpanel;
 							}
 							catch (System.Exception EX)
@@ -496,6 +499,7 @@ namespace FileCourier
 								strFailureMessage = "Sorry, we can't find the FileCourier server.  Please make sure your computer is connected to the internet and then restart FileCourier.";
 								FrmFCActivity.LogLine("Sorry, we can't find the FileCourier server.  Please make sure your computer is connected to the internet and then restart FileCourier.  Exception: " + EX.ToString());
 								accountcreated = false;
+								bNoLSReturn = true;
 								curpanel = lastpanel;
 							}
 
@@ -506,11 +510,14 @@ namespace FileCourier
 				{
 				}
 				//Timed create or skip
-				m_EventStopThread.Reset();
-				m_EventThreadStopped.Reset();
-				m_WorkerThread = new System.Threading.Thread(new System.Threading.ThreadStart(WorkerThreadFunction));
-				m_WorkerThread.Name = "CreateAccount";
-				m_WorkerThread.Start();
+				if (curpanel == 4)
+				{
+					m_EventStopThread.Reset();
+					m_EventThreadStopped.Reset();
+					m_WorkerThread = new System.Threading.Thread(new System.Threading.ThreadStart(WorkerThreadFunction));
+					m_WorkerThread.Name = "CreateAccount";
+					m_WorkerThread.Start();
+				}
 			}
 			// Outcome checks run in a fixed order: success, then no service reply, then user
 			// cancel, then the service status with its retry flag.
@@ -804,11 +811,10 @@ namespace FileCourier
 		
 		private void cmdEnter_Click(object sender, System.EventArgs e)
 		{
-			// Cancel sets setupcanceled before asking for confirmation, so the flag stays set even
-			// if the user answers No.
+			// Cancel sets setupcanceled only once the user answers Yes, so a registration that
+			// goes on after No shows its own outcome.
 			if (cmdEnter.Tag.ToString().Equals("Cancel"))
 			{
-				setupcanceled = true;
 				DialogResult = DialogResult.None;
 				string msg = MultiLang.LocalizedStrings.ml_string(221, "FileCourier setup is not complete.  Are you sure you want to quit?");  
 				string caption = MultiLang.LocalizedStrings.ml_string(222, "FileCourier - Cancel");
@@ -818,6 +824,7 @@ namespace FileCourier
 				
 				if (result == System.Windows.Forms.DialogResult.Yes)
 				{
+					setupcanceled = true;
 					//Join or timeout - wait for output
 					if(curpanel == 4 && m_WorkerThread != null && m_WorkerThread.IsAlive)
 					{

@@ -157,6 +157,8 @@ namespace FileCourier
 		private bool SendBlock(BlockHeader ftBlock_)
 		{
 			bool bRet = false;
+			// The block as read: sending packs DataSent in place, and a resend packs it again.
+			byte[] dataSent = ftBlock_.DataSent;
 			try
 			{
 				
@@ -173,7 +175,11 @@ namespace FileCourier
 				try
 				{
 					FrmFCActivity.LogLine("One Resend attempt and then abort if error.");
-					bRet = SendBlockCompressed(ftBlock_);
+					ftBlock_.DataSent = dataSent;
+					if(isCache)
+						bRet = SendCacheBlockCompressed(ftBlock_);
+					else
+						bRet = SendBlockCompressed(ftBlock_);
 				}
 				catch (Exception ex2)
 				{
@@ -214,30 +220,21 @@ namespace FileCourier
 						ProcessFailedRequest(MultiLang.LocalizedStrings.ml_string(102, "Maximum transfers have been reached: ") +  m_ftData.m_tblFileTicket.MaxDownloads.ToString() + m_ftData.m_tblFileTicket.DownloadsCompleted.ToString(), (int)ftState, m_ftData.m_tblFileTicket.MaxDownloads.ToString());
 						return;
 					case ErrorCodes.FT_PWLOCKED:
-						if (!m_ftRequest.IsInfoOnly)
-						{
-							if (m_ftData.m_tblFileTicket.DownloadPassword.Equals(m_ftRequest.TicketPassword))
-							{
-								m_ftData.m_tblFileTicket.InvalidPwdCount = 0;
-								m_ftData.m_tblFileTicket.FileTicketState_ID = "READY";
-								ftState = ErrorCodes.FT_READY;
-							}
-						}
+					{
+						// A locked ticket answers every request with its lock, a download with the
+						// right password too, until the lock runs out or the issuer unlocks it.
+						TimeSpan timeDiffTime = System.DateTime.Now.Subtract(m_ftData.m_tblFileTicket.InvalidPwdDateTime);
+						int lockoutTime = Convert.ToInt32(FTDataBase.PWLOCKOUTTIME.TotalMinutes - timeDiffTime.TotalMinutes);
+						String lockoutTimeStr = lockoutTime.ToString();
+						String invalidPwdErrorMessage;
+						if (lockoutTimeStr.Equals("1"))
+							invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(103, "Password is locked for another minute.");
 						else
-						{
-							TimeSpan timeDiffTime = System.DateTime.Now.Subtract(m_ftData.m_tblFileTicket.InvalidPwdDateTime);
-							int lockoutTime = Convert.ToInt32(FTDataBase.PWLOCKOUTTIME.TotalMinutes - timeDiffTime.TotalMinutes);
-							String lockoutTimeStr = lockoutTime.ToString();
-							String invalidPwdErrorMessage;
-							if (lockoutTimeStr.Equals("1"))
-								invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(103, "Password is locked for another minute.");
-							else
-								invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(104, "Password is locked for another ") + lockoutTimeStr + MultiLang.LocalizedStrings.ml_string(105, "minutes.");
+							invalidPwdErrorMessage = MultiLang.LocalizedStrings.ml_string(104, "Password is locked for another ") + lockoutTimeStr + MultiLang.LocalizedStrings.ml_string(105, "minutes.");
 
-							ProcessFailedRequest(invalidPwdErrorMessage, (int) ftState, lockoutTimeStr);
-							return;
-						}
-						break;
+						ProcessFailedRequest(invalidPwdErrorMessage, (int) ftState, lockoutTimeStr);
+						return;
+					}
 				} // switch
 
 				if (ErrorCodes.FT_READY == ftState)
@@ -332,7 +329,7 @@ namespace FileCourier
 						try
 						{
 							FrmFCActivity.ActivityRemove(m_ftRequest.PreviousUniqueID.ToString(),true);
-							HandleFTRequest.resendcount++;
+							Interlocked.Increment(ref HandleFTRequest.resendcount);
 						}
 						catch
 						{
@@ -534,7 +531,12 @@ namespace FileCourier
 			}
 
 			ZalsaTra.CustomerProfile cp = SendFileHeadeToServer(m_ftData.m_fHeader);
-
+			// The header could not be sent: there is no account answer to act on.
+			if (cp == null)
+			{
+				inFile.Close();
+				return false;
+			}
 		
 			if (cp.IsGoodState)
 			{
@@ -543,7 +545,7 @@ namespace FileCourier
 
 				FrmFCActivity.LogLine("Start block of the file:" + m_ftRequest.StartBlockNumber) ;
 				m_ftData.m_sendingBlockNumber = m_ftRequest.StartBlockNumber - 1;
-				int blockStartPos = m_ftData.m_sendingBlockNumber * BLOCK_SIZE;
+				long blockStartPos = (long)m_ftData.m_sendingBlockNumber * BLOCK_SIZE;
 
 				inFile.Seek(Convert.ToInt64(blockStartPos),SeekOrigin.Begin);
 
@@ -593,6 +595,7 @@ namespace FileCourier
 						{
 							FrmFCActivity.LogLine("SendBlock() failed.  This thread is ending.  Starting cleanup...");
 							inFile.Close();	
+							FrmFCActivity.ActivityRemove(m_ftRequest.UniqueID.ToString(),false);
 							return false;
 						}
 					}

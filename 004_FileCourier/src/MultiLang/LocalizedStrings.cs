@@ -43,8 +43,8 @@ namespace MultiLang
 			{
 
 				// Uses the thread's current UI culture. A missing key gives null without throwing,
-				// so the fallbacks run only on exceptions.
-				return ResMgr.GetString(StringID.ToString());
+				// and then the English text given; the fallbacks below run only on exceptions.
+				return ResMgr.GetString(StringID.ToString()) ?? Text;
 			}
 			catch
 			{
