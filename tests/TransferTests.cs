@@ -177,18 +177,24 @@ namespace FileCourier.Tests
 			}
 		}
 
+		/// <summary>A recipient's fetch of a 4 MB paid ticket, once its transfer is in the activity set.</summary>
+		private static Task LargeTransferUnderWay(BehindLicence fc, List<string> added)
+		{
+			tblFileTicket ticket = fc.NewTicket(Content(4000000), "", 3, DateTime.Now.AddDays(1));
+			fc.Courier.MarkPaid(0);
+			fc.Listen();
+			Task recipient = Task.Run(() => { try { new WebClient().DownloadData(ticket.DownloadLink); } catch (WebException) { } });
+			Assert.True(BehindLicence.WaitFor(() => added.Count == 1, 20));
+			return recipient;
+		}
+
 		[Fact]
 		public void ATransferWhoseBlocksCannotBeSentLeavesTheActivityList()
 		{
 			using (BehindLicence fc = new BehindLicence())
 			{
-				tblFileTicket ticket = fc.NewTicket(Content(4000000), "", 3, DateTime.Now.AddDays(1));
-				fc.Courier.MarkPaid(0);
 				List<string> added = AddedRows(fc);
-				fc.Listen();
-				Task recipient = Task.Run(() => { try { new WebClient().DownloadData(ticket.DownloadLink); } catch (WebException) { } });
-
-				Assert.True(BehindLicence.WaitFor(() => added.Count == 1, 20));
+				Task recipient = LargeTransferUnderWay(fc, added);
 				// The courier goes away in the middle of the transfer.
 				fc.Courier.Stop();
 
@@ -202,13 +208,8 @@ namespace FileCourier.Tests
 		{
 			using (BehindLicence fc = new BehindLicence())
 			{
-				tblFileTicket ticket = fc.NewTicket(Content(4000000), "", 3, DateTime.Now.AddDays(1));
-				fc.Courier.MarkPaid(0);
 				List<string> added = AddedRows(fc);
-				fc.Listen();
-				Task recipient = Task.Run(() => { try { new WebClient().DownloadData(ticket.DownloadLink); } catch (WebException) { } });
-
-				Assert.True(BehindLicence.WaitFor(() => added.Count == 1, 20));
+				Task recipient = LargeTransferUnderWay(fc, added);
 				FrmFCActivity.ActivityRemove(added[0], true);
 
 				Assert.True(BehindLicence.WaitFor(() => Array.IndexOf(fc.Courier.StoppedTransfers(), new Guid(added[0])) >= 0, 20));
