@@ -593,12 +593,7 @@ namespace FileCourier
 			EasyMAPI mapi;
             // A failure while opening the mail client goes on to the Send menu's own error
             // message.
-            try
-            {
-                mapi = new EasyMAPI(this.Handle, strEmailSubject, strEmailBody,strEmailAttachment,fileName, true);    			    
-            }
-            catch (Exception)
-            { throw; }
+            mapi = new EasyMAPI(this.Handle, strEmailSubject, strEmailBody,strEmailAttachment,fileName, true);    			    
 
 		}
 
