@@ -303,16 +303,16 @@ namespace FendaLix.AccessDB
 
 			cmdUp.Parameters.Add( 
 				new OleDbParameter( "Download_ID", OleDbType.Integer ) );
-			cmdUp.Parameters["Download_ID"].Value = System.Convert.ToInt32( this.download_ID );
+			cmdUp.Parameters["Download_ID"].Value = this.download_ID;
 
 			cmdUp.CommandType = System.Data.CommandType.Text;
 			cmdUp.UpdatedRowSource = System.Data.UpdateRowSource.None;
 
 			conn.Open();
-			int x = 0;
+			int rowsAffected = 0;
 			try
 			{
-				x = cmdUp.ExecuteNonQuery();
+				rowsAffected = cmdUp.ExecuteNonQuery();
 			}
 			catch ( Exception ex )
 			{
@@ -323,7 +323,7 @@ namespace FendaLix.AccessDB
 			if ( conn.State != System.Data.ConnectionState.Closed ) conn.Close();
 			// Zero rows affected also counts as failure, so an update for a Download_ID no longer
 			// in the table reports false just like an exception does.
-			if ( x < 1 ) rc = false;
+			if ( rowsAffected < 1 ) rc = false;
 
 			return rc;
 		}
