@@ -399,10 +399,10 @@ namespace FendaLix.AccessDB
 			cmd1.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 
 			conn1.Open();
-			object temp1 = cmd1.ExecuteScalar();
+			object oSavedName = cmd1.ExecuteScalar();
 			// ExecuteScalar returns null when no row matches, so an unknown File_ID throws before
 			// anything is deleted.
-			if (temp1 == null)
+			if (oSavedName == null)
 			{
 				conn1.Close();
 				ApplicationException ee = new ApplicationException("Failed to delete file record");
@@ -410,8 +410,8 @@ namespace FendaLix.AccessDB
 			}
 			string fileType = new tblFile(strconn, instanceID, iFileID).FileType;
 
-			string strIns = "DELETE from tblFile where File_ID=?";
-			OleDbCommand cmd = new OleDbCommand(strIns,conn1);
+			string strDel = "DELETE from tblFile where File_ID=?";
+			OleDbCommand cmd = new OleDbCommand(strDel,conn1);
 			cmd.Parameters.Add(new OleDbParameter("File_ID",OleDbType.Integer));
 			cmd.Parameters["File_ID"].Value = iFileID;
 
@@ -432,16 +432,16 @@ namespace FendaLix.AccessDB
 				+ " WHERE SavedName=?";
 			OleDbCommand cmd2 = new OleDbCommand(strSel,conn1);
 			cmd2.Parameters.Add(new OleDbParameter("SavedName",OleDbType.Char,255));
-			cmd2.Parameters["SavedName"].Value = temp1.ToString();
+			cmd2.Parameters["SavedName"].Value = oSavedName.ToString();
 			cmd2.CommandType = CommandType.Text;
 			cmd2.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 
-			object temp2 = cmd2.ExecuteScalar();
-			if (temp2 == null && fileType == "File" && System.IO.File.Exists(temp1.ToString()))
+			object oOtherFileID = cmd2.ExecuteScalar();
+			if (oOtherFileID == null && fileType == "File" && System.IO.File.Exists(oSavedName.ToString()))
 			{
 				// The copy was made read-only, which File.Delete refuses.
-				System.IO.File.SetAttributes(temp1.ToString(), System.IO.FileAttributes.Normal);
-				System.IO.File.Delete(temp1.ToString());
+				System.IO.File.SetAttributes(oSavedName.ToString(), System.IO.FileAttributes.Normal);
+				System.IO.File.Delete(oSavedName.ToString());
 			}
 			conn1.Close();
 		}
