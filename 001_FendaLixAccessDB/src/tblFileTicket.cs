@@ -352,10 +352,10 @@ namespace FendaLix.AccessDB
 			cmd.CommandType = CommandType.Text;
 			cmd.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;											
 			conn.Open();
-			object oValue = cmd.ExecuteScalar();
+			object oDownloadID = cmd.ExecuteScalar();
 			// ExecuteScalar returns null only when there is no row, so one download record is
 			// enough to block the delete.
-			if (oValue != null) {
+			if (oDownloadID != null) {
 				// Download records exist!
 				// do not delete this ticket
 				conn.Close();
@@ -371,8 +371,8 @@ namespace FendaLix.AccessDB
 			cmd2.Parameters["FileTicket_ID"].Value = iFileTicketID;									
 			cmd2.CommandType = CommandType.Text;
 			cmd2.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;											
-			object oValue2 = cmd2.ExecuteScalar();
-			if (oValue2 == null) {
+			object oFileID = cmd2.ExecuteScalar();
+			if (oFileID == null) {
 				conn.Close();
 				ApplicationException appe = new
 					ApplicationException("FileTicket not found.");				
@@ -400,13 +400,13 @@ namespace FendaLix.AccessDB
 			strsql += " WHERE File_ID=?";
 			OleDbCommand cmd4 = new OleDbCommand(strsql, conn);
 			cmd4.Parameters.Add(new OleDbParameter("File_ID",OleDbType.Integer));
-			// oValue2 is the File_ID of the ticket just deleted. It is checked against the tickets
+			// oFileID is the File_ID of the ticket just deleted. It is checked against the tickets
 			// that remain, so the file is removed only when no other ticket points at it.
-			cmd4.Parameters["File_ID"].Value = Convert.ToInt32(oValue2);			
+			cmd4.Parameters["File_ID"].Value = Convert.ToInt32(oFileID);			
 			cmd4.CommandType = CommandType.Text;
 			cmd4.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;											
-			object oValue3 = cmd4.ExecuteScalar();
-			if (oValue3 != null) {
+			object oOtherTicketID = cmd4.ExecuteScalar();
+			if (oOtherTicketID != null) {
 				// Some other FileTicket row is using the File bit of data
 				// Leave it alone.
 				conn.Close();
@@ -418,7 +418,7 @@ namespace FendaLix.AccessDB
 				string strselect = "SELECT SavedName from tblFile WHERE File_ID=?";
 				OleDbCommand ocmd = new OleDbCommand(strselect, conn);
 				ocmd.Parameters.Add(new OleDbParameter("File_ID",OleDbType.Integer));
-				ocmd.Parameters["File_ID"].Value = Convert.ToInt32(oValue2);									
+				ocmd.Parameters["File_ID"].Value = Convert.ToInt32(oFileID);									
 				ocmd.CommandType = CommandType.Text;
 				ocmd.UpdatedRowSource = UpdateRowSource.None;	
 				object oResultFilePath = ocmd.ExecuteScalar();
@@ -428,12 +428,12 @@ namespace FendaLix.AccessDB
 						ApplicationException("Failed to retrieve attachment file name");				
 					throw(appe);
 				}
-				string fileType = new tblFile(strconn, instanceID, Convert.ToInt32(oValue2)).FileType;
+				string fileType = new tblFile(strconn, instanceID, Convert.ToInt32(oFileID)).FileType;
 				// else, execute sql to delete from database
 				string strsqldelFile = "DELETE from tblFile WHERE File_ID=?";
 				OleDbCommand odcmd = new OleDbCommand(strsqldelFile, conn);
 				odcmd.Parameters.Add(new OleDbParameter("File_ID",OleDbType.Integer));
-				odcmd.Parameters["File_ID"].Value = Convert.ToInt32(oValue2);
+				odcmd.Parameters["File_ID"].Value = Convert.ToInt32(oFileID);
 				odcmd.CommandType = CommandType.Text;
 				odcmd.UpdatedRowSource = UpdateRowSource.None;	
 				int iFileDelSqlResult = odcmd.ExecuteNonQuery();
@@ -526,8 +526,8 @@ namespace FendaLix.AccessDB
 			cmd3.Parameters["File_ID"].Value = sFileID;
 			cmd3.CommandType = CommandType.Text;
 			cmd3.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;																			
-			object oValue3 = cmd3.ExecuteScalar();
-			if (oValue3 != null) {
+			object oOtherTicketID = cmd3.ExecuteScalar();
+			if (oOtherTicketID != null) {
 				// Some other FileTicket row is using the File bit of data
 				// Leave it alone.
 			}
