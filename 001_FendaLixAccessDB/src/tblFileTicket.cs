@@ -608,10 +608,10 @@ namespace FendaLix.AccessDB
 			// so a ticket already at MAXSENT stays there.
 			exprdticketsql += "SET FileTicketState_ID='EXPIRED' ";
 			exprdticketsql += "WHERE (ExpiryDateTime<Now() AND FileTicketState_ID='READY')";
-			string sToo;
-			sToo = "UPDATE tblFileTicket ";
-			sToo += "SET FileTicketState_ID='MAXSENT', UpdateDateTime=@timenow, UpdateInstance_ID=@instID ";
-			sToo += "WHERE (DownloadsCompleted>=MaxDownloads AND FileTicketState_ID='READY')";				
+			string maxsentticketsql;
+			maxsentticketsql = "UPDATE tblFileTicket ";
+			maxsentticketsql += "SET FileTicketState_ID='MAXSENT', UpdateDateTime=@timenow, UpdateInstance_ID=@instID ";
+			maxsentticketsql += "WHERE (DownloadsCompleted>=MaxDownloads AND FileTicketState_ID='READY')";				
 			string sCount;
 			sCount = "SELECT COUNT(*) ";
 			sCount += "FROM tblFileTicket ";
@@ -621,7 +621,7 @@ namespace FendaLix.AccessDB
 			sCount += "AND tblFileTicket.FileTicketState_ID<>'READY') OR (FileTicketState_ID='READY'))";
 			// The MAXSENT update runs first. A READY ticket that has both reached its limit and
 			// passed its expiry therefore ends as MAXSENT, not EXPIRED.
-			OleDbCommand cmd = new OleDbCommand(sToo, conn);
+			OleDbCommand cmd = new OleDbCommand(maxsentticketsql, conn);
 			// The EXPIRED update does not change UpdateDateTime. An expired ticket keeps its older
 			// timestamp and may fall outside the 8-day window in the count below.
 			OleDbCommand cmd2 = new OleDbCommand(exprdticketsql, conn);
@@ -655,7 +655,7 @@ namespace FendaLix.AccessDB
 		// GetAllStatus() -- get all status records as a DataSet
 		//
 		static public DataSet GetAllStatus(string strconn) {
-			DataSet osp = new DataSet();
+			DataSet dsStatus = new DataSet();
 			if (null == strconn) throw new ArgumentException("AccessDB: strconn arg is null");						
 			OleDbConnection conn = new OleDbConnection(strconn);
 			string sql;
@@ -664,8 +664,8 @@ namespace FendaLix.AccessDB
 			OleDbDataAdapter oda = new OleDbDataAdapter();
 			oda.TableMappings.Add("Table", "Status");
 			oda.SelectCommand = cmd;
-			oda.Fill(osp);
-			return osp;
+			oda.Fill(dsStatus);
+			return dsStatus;
 		}
 
 		// Archive file tickets which are no longer active
