@@ -429,25 +429,25 @@ namespace FendaLix.AccessDB
 				throw new ArgumentException("AccessDB: instanceID arg is invalid");
 			
 			// create connection
-			OleDbConnection cp = new OleDbConnection(strconn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			
 			// This start value is always replaced by the query result.
 			int maxSimDwnld = 8;
 			// Specify a SELECT statement 
 			string SQL_SELECT_RECORD = "SELECT tblUserPref.MaxSimDownloads FROM tblUserPref ";
-			OleDbCommand cmd = new OleDbCommand( SQL_SELECT_RECORD, cp );
+			OleDbCommand cmd = new OleDbCommand( SQL_SELECT_RECORD, conn );
 			cmd.CommandType = CommandType.Text;
 
 			// Open the connection and use the ExecuteScalar() method of the 
 			// OleDbCommand Class to retrieve the row of the recordset.
-			cp.Open();
+			conn.Open();
 			try
 			{
 				maxSimDwnld = Convert.ToInt32(cmd.ExecuteScalar());
 			}
 			finally
 			{
-				cp.Close();
+				conn.Close();
 			}
 
 			return maxSimDwnld;
