@@ -42,9 +42,9 @@ namespace Common
 		/// <param name="customerID_">Customer Identifier</param>
 		/// <param name="emailAddress_">Email address</param>
 		/// <param name="label_">Email content's label, which will be used to find the temple</param>
-        public void SendMail(long customerID_, string emailAddress_, string subject_)
+        public void SendMail(long customerID_, string emailAddress_, string label_)
         {
-            SendMail(customerID_, emailAddress_, subject_, 0);
+            SendMail(customerID_, emailAddress_, label_, 0);
         }
         public void SendMail(long customerID_, string emailAddress_, string label_, object parameter_)
         {
