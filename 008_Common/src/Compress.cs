@@ -17,8 +17,7 @@ namespace Common
 			try
 			{
 				byte[] byt_Temp = System.Text.Encoding.UTF8.GetBytes(strInput);
-				byte[] finBytes = PackData(byt_Temp);
-				return finBytes;
+				return PackData(byt_Temp);
 			}
 			catch(Exception e)
 			{
@@ -28,13 +27,11 @@ namespace Common
 
 		public static string UnPackString(byte[] bytInput)
 		{
-			string st_Out = "";
 			try
 			{
 
 				byte[] finbytes = UnPackData(bytInput);
-				st_Out = System.Text.Encoding.UTF8.GetString(finbytes, 0, finbytes.Length);
-				return st_Out;
+				return System.Text.Encoding.UTF8.GetString(finbytes, 0, finbytes.Length);
 			}
 			catch(Exception exc)
 			{
@@ -113,7 +110,7 @@ namespace Common
 			int bytCounter;
             byte [] bytArray = new byte[strData.Length / 2];
 			for (bytCounter=0;bytCounter<strData.Length-1;bytCounter+=2) 
-				bytArray[(int)(bytCounter/2)] = Convert.ToByte(strData.Substring(bytCounter,2),16);
+				bytArray[bytCounter/2] = Convert.ToByte(strData.Substring(bytCounter,2),16);
 
 			return bytArray;
 		}
