@@ -130,10 +130,9 @@ namespace Common
             
 			//Encoding emerged C# Bytes to A2 codes
 			byte[] bCipher = objMemoryStream.ToArray();
-            string strTemp=Compress.ByteToString(bCipher);
 
 			//Releases all resources except the MemoryStream which may still be in use.
-			return strTemp;
+			return Compress.ByteToString(bCipher);
 		}
 		public byte[] EncryptBlock(byte[] bytIn, string Key)
 		{
