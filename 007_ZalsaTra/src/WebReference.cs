@@ -177,7 +177,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer-hub.example/webservices/Test", RequestNamespace="https://transfer-hub.example/webservices/", ResponseNamespace="https://transfer-hub.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object Test() {
             object[] results = this.Invoke("Test", new object[0]);
-            return ((object)(results[0]));
+            return results[0];
         }
         
         public System.IAsyncResult BeginTest(System.AsyncCallback callback, object asyncState) {
@@ -186,7 +186,7 @@ namespace ZalsaTra {
         
         public object EndTest(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((object)(results[0]));
+            return results[0];
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer-hub.example/webservices/SendDataBlockCache", RequestNamespace="https://transfer-hub.example/webservices/", ResponseNamespace="https://transfer-hub.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
