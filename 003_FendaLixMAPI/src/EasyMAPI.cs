@@ -279,7 +279,7 @@ namespace FendaLix.MAPI
             msgMessage.Recips=System.IntPtr.Zero; 
             // FileCount must agree with the number of MapiFileDesc entries that Files points to,
             // which here is exactly one.
-            msgMessage.FileCount=(uint)1;
+            msgMessage.FileCount=1;
             msgMessage.Files=pFileAttachment;
 
             IntPtr Session=System.IntPtr.Zero;
