@@ -178,7 +178,7 @@ namespace FendaLix.MAPI
                 string inputAttachmentFileName, 
                 bool useLocalFileNameAsTempFile)
         {
-            uint intReturnCode=0; 
+            uint intReturnCode=SUCCESS_SUCCESS; 
             MapiRecipDesc recipSender=new MapiRecipDesc();
             MapiRecipDesc recipRecipient=new MapiRecipDesc(); 
             MapiFileDesc fileAttachment=new MapiFileDesc();
@@ -287,7 +287,7 @@ namespace FendaLix.MAPI
 
             // The first attempt logs on silently. Only a nonzero result triggers a second attempt
             // that may show the logon dialog.
-            if(MAPILogon(windowhandle, null, null, 0, 0, ref Session) != 0)
+            if(MAPILogon(windowhandle, null, null, 0, 0, ref Session) != SUCCESS_SUCCESS)
             {
                 intReturnCode = MAPILogon(windowhandle, null, null, MAPI_LOGON_UI, 0, ref Session);
             }
