@@ -169,7 +169,7 @@ namespace FendaLix.HTML
 		// This handler is used to handle events for the
 		// element. If the element returns variant, add a return 
 		// type of object.
-		[DispId(-0)]
+		[DispId(0)]
 		public void DefaultMethod()
 		{	
 			// retrieve the active element
