@@ -221,11 +221,9 @@ namespace FileTicket_Wizard
 					// The file page has no file until the dialog below gives one.
 					panels[1].IsValid = false;
 					cmdNext.Enabled = false;
-					EventArgs ea = new EventArgs();
-					ea = EventArgs.Empty;
 					// This reopens the dialog, which can call updateFileName again. Picking
 					// another empty file and answering No repeats the cycle.
-					cmdFile_Click(null, ea);
+					cmdFile_Click(null, EventArgs.Empty);
 
 				}
 				else
@@ -297,7 +295,7 @@ namespace FileTicket_Wizard
 				// The subject, body and attachment templates have their !NAME! placeholders filled
 				// in before being passed to the mail client. Any exception here leaves the ticket
 				// marked as not sent.
-				EasyMAPI EMail = new EasyMAPI(
+				new EasyMAPI(
 					this.Handle,
 					strSubject,
 					strBody,
@@ -559,8 +557,7 @@ namespace FileTicket_Wizard
 		/// </summary>
 		private void ThreadFinished()
 		{
-			EventArgs ea = new EventArgs();
-			cmdNext_Click(this, ea);
+			cmdNext_Click(this, new EventArgs());
 			this.cmdEnter.Enabled = true;
 		}
 		//end webbrowser
@@ -1218,10 +1215,9 @@ namespace FileTicket_Wizard
 
 		private void nudMaxDownloads_Leave(object sender, System.EventArgs e)
 		{
-			EventArgs ea = new EventArgs();
 			// Re-runs the range check when focus leaves the control, in case a typed value never
 			// raised ValueChanged.
-			nudMaxDownloads_ValueChanged(null, ea);
+			nudMaxDownloads_ValueChanged(null, new EventArgs());
 		}
 
 		private void FrmFileTicket_Closing(object sender, System.ComponentModel.CancelEventArgs e)
