@@ -352,10 +352,10 @@ namespace FileTicket_Wizard
 			private string m_URL;
 			private BrowserPanel m_HTMLPanel;
 
-			public ShowBPanel(string uRL, BrowserPanel hTMLPanel)
+			public ShowBPanel(string url, BrowserPanel htmlPanel)
 			{
-				m_URL = uRL;
-				m_HTMLPanel = hTMLPanel;
+				m_URL = url;
+				m_HTMLPanel = htmlPanel;
 				// Create the thread object that loads the URL.
 				// This does not start the thread.
 				m_thread = new Thread(new ThreadStart(this.Worker));
