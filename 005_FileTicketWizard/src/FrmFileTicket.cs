@@ -1124,11 +1124,11 @@ namespace FileTicket_Wizard
 		{
 			if(e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				Array a = (Array)e.Data.GetData(DataFormats.FileDrop);
+				Array files = (Array)e.Data.GetData(DataFormats.FileDrop);
 
 				// Only the first dropped item is used, and only if it is an existing file.
-				if (File.Exists(a.GetValue(0).ToString()))
-					updateFileName(a.GetValue(0).ToString());
+				if (File.Exists(files.GetValue(0).ToString()))
+					updateFileName(files.GetValue(0).ToString());
 				
 			}
 		}
