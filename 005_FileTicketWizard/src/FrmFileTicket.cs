@@ -289,7 +289,7 @@ namespace FileTicket_Wizard
 			strAttachment = strAttachment.Replace("!EXPIRYDATETIME!", myFileTicket.ExpiryDateTime.ToString());
 			strAttachment = strAttachment.Replace("!FILENAME!", myattachment.NameExt);
 
-			string contactsfilename = @"FileTicket.htm";
+			string attachmentfilename = @"FileTicket.htm";
 			try
 			{
 				// The subject, body and attachment templates have their !NAME! placeholders filled
@@ -300,7 +300,7 @@ namespace FileTicket_Wizard
 					strSubject,
 					strBody,
 					strAttachment,
-					contactsfilename,
+					attachmentfilename,
 					true);
 				emailclientlaunched = true;
 			}
