@@ -324,11 +324,11 @@ namespace FileTicket_Wizard
 				Microsoft.Win32.RegistryKey Reg_Mail = Reg_Clients.OpenSubKey("Mail");
 				// Reads the default value of HKLM\SOFTWARE\Clients\Mail, which names the default
 				// mail client.
-				object key = Reg_Mail.GetValue("");
+				object defaultclient = Reg_Mail.GetValue("");
 				Reg_Mail.Close();
 				Reg_Clients.Close();
 				Reg_Software.Close();
-				if (key.ToString() == "Hotmail")
+				if (defaultclient.ToString() == "Hotmail")
 					bReturn = true;
 				else
 					bReturn = false;
