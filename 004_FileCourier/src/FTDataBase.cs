@@ -139,18 +139,18 @@ namespace FileCourier
 
 			if( isMatch )
 			{
-				string hastPrefix1 = "";
+				string serverPrefix = "";
 				if( CourierServer.StartsWith("https:") )
-					hastPrefix1 = "https://" ;
+					serverPrefix = "https://" ;
 				else
-					hastPrefix1 = "http://";
+					serverPrefix = "http://";
   
-				string hastPrefix0 = "" ;
+				string scriptPrefix = "" ;
 				if( thisFileCourier.BrowserPanelScript.StartsWith("https:") )
-					hastPrefix0 = "https://" ;
+					scriptPrefix = "https://" ;
 				else
-					hastPrefix0 = "http://";
-				newURL = hastPrefix0 + CourierServer.Substring( hastPrefix1.Length ) + "FC/"+ourUrl ;
+					scriptPrefix = "http://";
+				newURL = scriptPrefix + CourierServer.Substring( serverPrefix.Length ) + "FC/"+ourUrl ;
 				thisFileCourier.BrowserPanelScript = newURL;
 			}
 		}
@@ -275,14 +275,14 @@ namespace FileCourier
 			}
 			// Check if FileTicket Download limit was hit due to Invalid Passwords.
 
-			TimeSpan ptm = DateTime.Now.Subtract( ftData_.m_tblFileTicket.InvalidPwdDateTime ) ;
+			TimeSpan sinceInvalidPwd = DateTime.Now.Subtract( ftData_.m_tblFileTicket.InvalidPwdDateTime ) ;
 
 
 			
 			// Compares against the Minutes component of PWLOCKOUTTIME, which is 30 for the
 			// 30-minute span. Once that much time has passed since the last bad password, the
 			// count is cleared even if the ticket was never locked.
-			if ( ptm.TotalMinutes >= FTDataBase.PWLOCKOUTTIME.Minutes  ) //Lockout has expired and should be reset.
+			if ( sinceInvalidPwd.TotalMinutes >= FTDataBase.PWLOCKOUTTIME.Minutes  ) //Lockout has expired and should be reset.
 			{
 				try
 				{
