@@ -217,9 +217,9 @@ namespace FileCourier
 
 			// Header version 110 marks a "Live" file and 100 marks any other.
 			if ( ftData_.m_tblFile.FileType.Equals("Live")) //live file
-				ftData_.m_fHeader.FileHeaderVersion = 110  ;
+				ftData_.m_fHeader.FileHeaderVersion = (int)Common.FileHeaderVersion.LIVE_FILE_HEADER  ;
 			else
-				ftData_.m_fHeader.FileHeaderVersion = 100  ;
+				ftData_.m_fHeader.FileHeaderVersion = (int)Common.FileHeaderVersion.ORIGINAL_FILE_HEADER  ;
 
 			ftData_.m_fHeader.Signature       =ftData_.m_tblFileTicket.FirstName + " " + ftData_.m_tblFileTicket.LastName  ;
 			ftData_.m_fHeader.ExpirationDate  =ftData_.m_tblFileTicket.ExpiryDateTime ;

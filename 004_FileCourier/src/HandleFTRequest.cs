@@ -39,7 +39,7 @@ namespace FileCourier
 			m_myCS.Url = FrmFCActivity.COURIER_URL;
 			m_myCS.Timeout = 720000;
 			m_ftData = new FCRequest(ftRequest_);
-			m_ftData.m_fHeader.FileHeaderVersion = 100;
+			m_ftData.m_fHeader.FileHeaderVersion = (int)FileHeaderVersion.ORIGINAL_FILE_HEADER;
 
 			FrmFCActivity.LogLine("get guid:" + ftRequest_.UniqueID);
 
@@ -58,7 +58,7 @@ namespace FileCourier
 			m_myCS.Timeout = 720000;
 			
 			m_ftData = new FCRequest(ftRequest_,true);
-			m_ftData.m_fHeader.FileHeaderVersion = 100;
+			m_ftData.m_fHeader.FileHeaderVersion = (int)FileHeaderVersion.ORIGINAL_FILE_HEADER;
 			FrmFCActivity.LogLine("get guid:" + ftRequest_.UniqueID);
 
 			m_ftDBase = new FTDataBase();
