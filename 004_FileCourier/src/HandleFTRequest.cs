@@ -290,7 +290,7 @@ namespace FileCourier
 							m_ftData.m_tblFileTicket.InvalidPwdDateTime = currentTimeAndDate; 
 						}
 
-						if (m_ftData.m_tblFileTicket.InvalidPwdCount >= 6)
+						if (m_ftData.m_tblFileTicket.InvalidPwdCount >= FTDataBase.PWLOCKOUTCOUNT)
 						{
 							m_ftData.m_tblFileTicket.FileTicketState_ID = "PWLOCKED";
 							m_ftData.m_tblFileTicket.InvalidPwdDateTime = currentTimeAndDate;
