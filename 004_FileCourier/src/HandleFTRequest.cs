@@ -70,7 +70,7 @@ namespace FileCourier
 		private bool SendBlockCompressed(BlockHeader ftBlock_)
 		{
 			bool bRet = true;
-			int iTemp = -1;
+			int iQueuedBlocks = -1;
 
 			FrmFCActivity.flashy.makeFlash();
 
@@ -84,23 +84,23 @@ namespace FileCourier
 
 			if ((ftBlock_.BlockNumber - 1) % 5 == 0 || iBlocksInCourierServer > 15)
 			{
-				bRet = m_myCS.SendDataBlock(ftBlock_, out iTemp);
-				FrmFCActivity.LogLine("Blocks in queue = " + Convert.ToString(iTemp));
-				iBlocksInCourierServer = iTemp;
+				bRet = m_myCS.SendDataBlock(ftBlock_, out iQueuedBlocks);
+				FrmFCActivity.LogLine("Blocks in queue = " + Convert.ToString(iQueuedBlocks));
+				iBlocksInCourierServer = iQueuedBlocks;
 			}
 			else
 			{
 				m_myCS.SendDataBlock(ftBlock_);
-				iTemp = iBlocksInCourierServer;
+				iQueuedBlocks = iBlocksInCourierServer;
 			}
 
-			long kk = iTemp * BLOCK_SIZE;
-			if (kk > m_myMaxServerData)
+			long queuedBytes = iQueuedBlocks * BLOCK_SIZE;
+			if (queuedBytes > m_myMaxServerData)
 			{
-				if (kk > m_myMaxServerData * 3)
+				if (queuedBytes > m_myMaxServerData * 3)
 				{
 					m_myNumberTimesBacklogged++;
-					Thread.Sleep(Convert.ToInt32(kk / m_myMaxServerData) * 60000);
+					Thread.Sleep(Convert.ToInt32(queuedBytes / m_myMaxServerData) * 60000);
 
 				}
 
@@ -119,7 +119,7 @@ namespace FileCourier
 		private bool SendCacheBlockCompressed(BlockHeader ftBlock_)
 		{
 			bool bRet = true;
-			int iTemp = -1;
+			int iQueuedBlocks = -1;
 
 			FrmFCActivity.flashy.makeFlash();
 
@@ -131,15 +131,15 @@ namespace FileCourier
 
 			m_myCS.SendDataBlockCache(ftBlock_);
 
-			iTemp = iBlocksInCourierServer;
+			iQueuedBlocks = iBlocksInCourierServer;
 
-			long kk = iTemp * BLOCK_SIZE;
-			if (kk > m_myMaxServerData)
+			long queuedBytes = iQueuedBlocks * BLOCK_SIZE;
+			if (queuedBytes > m_myMaxServerData)
 			{
-				if (kk > m_myMaxServerData * 3)
+				if (queuedBytes > m_myMaxServerData * 3)
 				{
 					m_myNumberTimesBacklogged++;
-					Thread.Sleep(Convert.ToInt32(kk / m_myMaxServerData) * 60000);
+					Thread.Sleep(Convert.ToInt32(queuedBytes / m_myMaxServerData) * 60000);
 
 				}
 
