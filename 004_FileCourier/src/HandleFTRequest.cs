@@ -20,7 +20,7 @@ namespace FileCourier
 		private FTDataBase m_ftDBase;
 
 
-		private long m_myMaxServerData = (long)(2048 * 1000);
+		private long m_myMaxServerData = 2048 * 1000;
 		private long m_myNumberTimesBacklogged = 0;
 		internal int BLOCK_SIZE = 32768;
 
@@ -547,7 +547,7 @@ namespace FileCourier
 				m_ftData.m_sendingBlockNumber = m_ftRequest.StartBlockNumber - 1;
 				long blockStartPos = (long)m_ftData.m_sendingBlockNumber * BLOCK_SIZE;
 
-				inFile.Seek(Convert.ToInt64(blockStartPos),SeekOrigin.Begin);
+				inFile.Seek(blockStartPos,SeekOrigin.Begin);
 
 				decimal activityPercent = new decimal(1);		
 				long totalBlocksToSend = m_ftData.m_fHeader.Size / BLOCK_SIZE;
