@@ -228,11 +228,11 @@ namespace FileCourier
                 dgIDCol.Width=40;
                 dgIDCol.Alignment = HorizontalAlignment.Center;
 
-                DataGridTextBoxColumn dgTransIDCol = new DataGridTextBoxColumn();
-                dgTransIDCol.HeaderText = "File Name";
-                dgTransIDCol.MappingName = "File";
-                dgTransIDCol.NullText = string.Empty;
-                dgTransIDCol.Width=118;
+                DataGridTextBoxColumn dgFileCol = new DataGridTextBoxColumn();
+                dgFileCol.HeaderText = "File Name";
+                dgFileCol.MappingName = "File";
+                dgFileCol.NullText = string.Empty;
+                dgFileCol.Width=118;
 
                 System.Windows.Forms.DataGridTextBoxColumn dgDescCol = new System.Windows.Forms.DataGridTextBoxColumn();
                 dgDescCol.HeaderText = "Description";
@@ -240,12 +240,12 @@ namespace FileCourier
                 dgDescCol.NullText = string.Empty;
                 dgDescCol.Width=148;
 
-                System.Windows.Forms.DataGridTextBoxColumn dgSenderCol = new System.Windows.Forms.DataGridTextBoxColumn();
-                dgSenderCol.HeaderText = "Receiver";
-                dgSenderCol.MappingName = "ReceiverEmail";
+                System.Windows.Forms.DataGridTextBoxColumn dgReceiverCol = new System.Windows.Forms.DataGridTextBoxColumn();
+                dgReceiverCol.HeaderText = "Receiver";
+                dgReceiverCol.MappingName = "ReceiverEmail";
                 // A missing receiver reads "unknown", while other empty cells stay blank.
-                dgSenderCol.NullText = "unknown";
-                dgSenderCol.Width=60;
+                dgReceiverCol.NullText = "unknown";
+                dgReceiverCol.Width=60;
 
                 System.Windows.Forms.DataGridTextBoxColumn dgStatusCol = new System.Windows.Forms.DataGridTextBoxColumn();
                 dgStatusCol.HeaderText = "Status";
@@ -255,9 +255,9 @@ namespace FileCourier
 
                 gts1.GridColumnStyles.AddRange(
                     new DataGridColumnStyle[] { dgIDCol,
-                                                  dgTransIDCol,
+                                                  dgFileCol,
                                                   dgDescCol,
-                                                  dgSenderCol,
+                                                  dgReceiverCol,
                                                   dgStatusCol});
                 dg.TableStyles.Add(gts1);
             }
