@@ -146,32 +146,32 @@ namespace FileCourier
 		/// </summary>
 		private void populateDataGrid(object sender,LockedDataSet lds)
 		{
-            DataSet lactds= lds.GetCopy();
+            DataSet activityCopy= lds.GetCopy();
             // The idle row goes into the copy only, so empty shared data shows as a single
             // placeholder row.
-            if (lactds.Tables["Activity"].Rows.Count == 0)
-                lactds.Tables["Activity"].Rows.Add(this.IDLEROWOBJ);
+            if (activityCopy.Tables["Activity"].Rows.Count == 0)
+                activityCopy.Tables["Activity"].Rows.Add(this.IDLEROWOBJ);
             
             this.dsDownloadActivity.Clear();
             
 			//Draw the datagrid...
-            for (int f=0;f<lactds.Tables["Activity"].Rows.Count;f++)
+            for (int f=0;f<activityCopy.Tables["Activity"].Rows.Count;f++)
             {
                 // Columns are copied by position, so the first seven must match the layout made by
                 // LockedDataSet.MakeDataSet.
-                object[] rowobj=new object[]{lactds.Tables["Activity"].Rows[f][0],
-                                                lactds.Tables["Activity"].Rows[f][1],
-                                                lactds.Tables["Activity"].Rows[f][2],
-                                                lactds.Tables["Activity"].Rows[f][3],
-                                                lactds.Tables["Activity"].Rows[f][4],
-                                                lactds.Tables["Activity"].Rows[f][5],
-                                                lactds.Tables["Activity"].Rows[f][6]};
+                object[] rowobj=new object[]{activityCopy.Tables["Activity"].Rows[f][0],
+                                                activityCopy.Tables["Activity"].Rows[f][1],
+                                                activityCopy.Tables["Activity"].Rows[f][2],
+                                                activityCopy.Tables["Activity"].Rows[f][3],
+                                                activityCopy.Tables["Activity"].Rows[f][4],
+                                                activityCopy.Tables["Activity"].Rows[f][5],
+                                                activityCopy.Tables["Activity"].Rows[f][6]};
                 this.dsDownloadActivity.Tables["Activity"].Rows.Add(rowobj);
             }
 
             this.dgActivity.BeginInit();
             // The table style maps by the name "Activity", so the bound table must keep that name.
-            this.dgActivity.DataSource = lactds.Tables["Activity"];
+            this.dgActivity.DataSource = activityCopy.Tables["Activity"];
             this.dgActivity.EndInit();
         }
 		#region Form Events
