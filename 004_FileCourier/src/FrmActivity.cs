@@ -200,7 +200,7 @@ namespace FileCourier
             // BeginInvoke queues the refresh on this form's UI thread without blocking whoever
             // changed the data. A refresh posted during Load runs after Load has set up the local
             // data set.
-            this.BeginInvoke(onActivity,new object[]{(Control) this,((FrmFCActivity)frmCallingFormRef).LDSActivity});
+            this.BeginInvoke(onActivity,new object[]{this,((FrmFCActivity)frmCallingFormRef).LDSActivity});
         }
 
         private void ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
