@@ -807,8 +807,7 @@ namespace FileCourier
 			{
 				try 
 				{
-					bool ixmult = Convert.ToBoolean(multconfig);
-					FrmFCActivity.FILECOURIER_MULT_INSTANCE = ixmult;
+					FrmFCActivity.FILECOURIER_MULT_INSTANCE = Convert.ToBoolean(multconfig);
 				}
 				catch 
 				{
@@ -819,8 +818,7 @@ namespace FileCourier
 			{
 				try 
 				{
-					bool dbgcvt = Convert.ToBoolean(dbgconfig);
-					FrmFCActivity.LOGIT = dbgcvt;
+					FrmFCActivity.LOGIT = Convert.ToBoolean(dbgconfig);
 				}
 				catch 
 				{
