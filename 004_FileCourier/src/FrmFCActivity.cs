@@ -461,17 +461,15 @@ namespace FileCourier
 				{
 					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(144,"We're sorry, all of our servers are full.  Please try restarting your FileCourier later."),MultiLang.LocalizedStrings.ml_string(145,"FileCourier - server unavailable"));
 					FrmFCActivity.LogLine(MultiLang.LocalizedStrings.ml_string(146,"No CourierServers available;  Shutting Down"));
-					SilentExitException see = new SilentExitException();
 					// SilentExitException is used because the user has already seen a message box,
 					// and Main shows nothing more for it.
-					throw see;
+					throw new SilentExitException();
 				}
 				catch (ServerConnectionException)
 				{
 					MessageBox.Show(MultiLang.LocalizedStrings.ml_string(147,"We're sorry, we are having trouble finding our servers.  Please check your connection and restart FileCourier."),MultiLang.LocalizedStrings.ml_string(148,"FileCourier - server availability"));
 					FrmFCActivity.LogLine("Courier server connection problem.  Shutting Down");
-					SilentExitException see = new SilentExitException();
-					throw see;
+					throw new SilentExitException();
 				}
 			}
 		}
