@@ -981,8 +981,7 @@ namespace FileCourier
 				System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
 				psi.FileName=fullpath;
 				psi.UseShellExecute=true;
-				System.Diagnostics.Process p;
-				p=System.Diagnostics.Process.Start(psi);
+				System.Diagnostics.Process.Start(psi);
 			}
 			catch (System.Exception ex) 
 			{
@@ -1209,8 +1208,7 @@ namespace FileCourier
 				System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
 				psi.FileName=fullpath;
 				psi.UseShellExecute=true;
-				System.Diagnostics.Process p;
-				p=System.Diagnostics.Process.Start(psi);
+				System.Diagnostics.Process.Start(psi);
 			}
 			catch (System.Exception ex) 
 			{
