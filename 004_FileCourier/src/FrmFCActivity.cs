@@ -1072,23 +1072,23 @@ namespace FileCourier
 			// FILECOURIER_BLOCK_SIZE is given in KB. For example, 64 gives 65536 bytes, 2048 is
 			// clamped to 1048576, and 0 or a negative value keeps the 16384 default. An unparsable
 			// value is ignored.
-			string fncbconfig = System.Configuration.ConfigurationSettings.AppSettings["FILECOURIER_BLOCK_SIZE"];
-			if (fncbconfig!=null)
+			string blocksizeconfig = System.Configuration.ConfigurationSettings.AppSettings["FILECOURIER_BLOCK_SIZE"];
+			if (blocksizeconfig!=null)
 			{
 				try 
 				{
-					int bxig = Convert.ToInt32(fncbconfig);
+					int blocksize = Convert.ToInt32(blocksizeconfig);
 					int kb = 1024;
-					bxig *= kb;
-					if (bxig>=kb) 
+					blocksize *= kb;
+					if (blocksize>=kb) 
 					{
-						if (bxig>(1024*kb)) 
+						if (blocksize>(1024*kb)) 
 						{
 							FrmFCActivity.FILECOURIER_BLOCK_SIZE = 1024*kb;
 						}
 						else 
 						{
-							FrmFCActivity.FILECOURIER_BLOCK_SIZE = bxig;
+							FrmFCActivity.FILECOURIER_BLOCK_SIZE = blocksize;
 						}
 					}
 				}
