@@ -164,8 +164,8 @@ namespace FileCourier
 			if (FrmMessage.thewindowref == null)
 			{
 				// Window has not been loaded yet...load it.
-				Form ActivityForm = new FrmMessage(this,MessageURL);
-				ActivityForm.Show();
+				Form MessageForm = new FrmMessage(this,MessageURL);
+				MessageForm.Show();
 			}
 			else
 			{
@@ -173,8 +173,8 @@ namespace FileCourier
 				if (!FrmMessage.thewindowref.Created)
 				{
 					// Form was created, but window is disposed.
-					Form ActivityForm = new FrmMessage(this,MessageURL);
-					ActivityForm.Show();
+					Form MessageForm = new FrmMessage(this,MessageURL);
+					MessageForm.Show();
 				}
 				else
 				{
@@ -1032,8 +1032,8 @@ namespace FileCourier
 				if (FrmFTStatus.thewindowref == null)
 				{
 					// Window has not been loaded yet...load it.
-					Form ActivityForm = new FrmFTStatus();
-					ActivityForm.Show();
+					Form StatusForm = new FrmFTStatus();
+					StatusForm.Show();
 				}
 				else
 				{
@@ -1041,8 +1041,8 @@ namespace FileCourier
 					if (!FrmFTStatus.thewindowref.Created)
 					{
 						// Form was created, but window is disposed.
-						Form ActivityForm = new FrmFTStatus();
-						ActivityForm.Show();
+						Form StatusForm = new FrmFTStatus();
+						StatusForm.Show();
 					}
 					else
 					{
