@@ -1108,7 +1108,7 @@ namespace FileCourier
 		{
 			// Values are positional and must follow the table's column order. Progress starts at
 			// "1%".
-			object [] RowStr = 
+			object [] rowValues = 
 				{
 					strGUID,
 					strID,
@@ -1118,7 +1118,7 @@ namespace FileCourier
 					thrDownload,
 					strReceiverEmail
 				};
-			ldsFCActivity.AddRow(RowStr);
+			ldsFCActivity.AddRow(rowValues);
 		}
 		public static void ActivityRemove(string strGUID, bool killthread)
 		{
