@@ -158,12 +158,10 @@ namespace FileCourier
 
 		public int InsertDownloadRecord(FCRequest ftData_) 
 		{
-			tblDownload tbl ;
-
 			try 
 			{
 				// Returns -1 if building the tblDownload row throws, otherwise 0.
-				tbl = new tblDownload (strconn,thisAppInstance.ApplicationInstanceID,Convert.ToInt32(ftData_.m_fHeader.FileTicketID.FileID) ,0 );
+				new tblDownload (strconn,thisAppInstance.ApplicationInstanceID,Convert.ToInt32(ftData_.m_fHeader.FileTicketID.FileID) ,0 );
 
 			}
 			catch
