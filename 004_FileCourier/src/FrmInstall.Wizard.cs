@@ -25,7 +25,7 @@ namespace FileCourier
 		
 		private void WizardInit()
 		{
-			panels = new WizardPanel[6];
+			panels = new WizardPanel[TOTALPANELS];
 			panels[0] = new WizardPanel(panel0,true);
 			panels[1] = new WizardPanel(panel1,false);
 			panels[2] = new WizardPanel(panel2,false);
