@@ -322,7 +322,7 @@ namespace FileCourier
 		/// </summary>
 		private void cmdNext_Click(object sender, System.EventArgs e)
 		{
-			object IsFocusNeeded = null;
+			object focusTarget = null;
 			//If the first panel has been setup.
 			if (curpanel == 0)
 			{
@@ -381,9 +381,9 @@ namespace FileCourier
 			MessageBoxButtons buttons;
 			
 			if (curpanel == 1)
-				IsFocusNeeded = txtFirstName;
+				focusTarget = txtFirstName;
 			if (curpanel == 2)
-				IsFocusNeeded = txtEmail;
+				focusTarget = txtEmail;
 			if (curpanel == 3)
 			{
 				//Enforce some simple email address rules
@@ -430,7 +430,7 @@ namespace FileCourier
 							cmdNext.Enabled = true;
 						}
 					}
-					IsFocusNeeded = cmdNext;
+					focusTarget = cmdNext;
 				}
 				else
 				{//Prereg
@@ -445,7 +445,7 @@ namespace FileCourier
 					{
 						cmdNext.Enabled = false;
 					}
-					IsFocusNeeded = txtDFirstName;
+					focusTarget = txtDFirstName;
 				}
 			}
 			if (curpanel == 4)
@@ -625,26 +625,26 @@ namespace FileCourier
 				}
 			}
 			ShowPanel(curpanel,panels);
-			if (IsFocusNeeded != null)
+			if (focusTarget != null)
 			{
 				// The focus target is matched by exact type name, so a subclass of TextBox or
 				// Button would not get focus.
-				if(IsFocusNeeded.GetType().ToString().Equals("System.Windows.Forms.TextBox"))
+				if(focusTarget.GetType().ToString().Equals("System.Windows.Forms.TextBox"))
 				{
-					((System.Windows.Forms.TextBox) IsFocusNeeded).Focus();
-					IsFocusNeeded = null;
+					((System.Windows.Forms.TextBox) focusTarget).Focus();
+					focusTarget = null;
 				}
-				else if(IsFocusNeeded.GetType().ToString().Equals("System.Windows.Forms.Button"))
+				else if(focusTarget.GetType().ToString().Equals("System.Windows.Forms.Button"))
 				{
-					((System.Windows.Forms.Button) IsFocusNeeded).Focus();
-					IsFocusNeeded = null;
+					((System.Windows.Forms.Button) focusTarget).Focus();
+					focusTarget = null;
 				}
 			}
 		}
 		
 		private void cmdPrev_Click(object sender, System.EventArgs e)
 		{
-			object IsFocusNeeded = null;
+			object focusTarget = null;
 			if (curpanel == lastpanel)
 			{
 				cmdEnter.Text = MultiLang.LocalizedStrings.ml_string(27, "Cancel"); 
@@ -669,22 +669,22 @@ namespace FileCourier
 			if (curpanel == 0)
 				cmdPrev.Enabled = false;
 			if (curpanel == 1)
-				IsFocusNeeded = txtFirstName;
+				focusTarget = txtFirstName;
 			if (curpanel == 2)
-				IsFocusNeeded = txtEmail;
+				focusTarget = txtEmail;
 			ShowPanel(curpanel,panels);
 			
-			if (IsFocusNeeded != null)
+			if (focusTarget != null)
 			{
-				if(IsFocusNeeded.GetType().ToString().Equals("System.Windows.Forms.TextBox"))
+				if(focusTarget.GetType().ToString().Equals("System.Windows.Forms.TextBox"))
 				{
-					((System.Windows.Forms.TextBox) IsFocusNeeded).Focus();
-					IsFocusNeeded = null;
+					((System.Windows.Forms.TextBox) focusTarget).Focus();
+					focusTarget = null;
 				}
-				else if(IsFocusNeeded.GetType().ToString().Equals("System.Windows.Forms.Button"))
+				else if(focusTarget.GetType().ToString().Equals("System.Windows.Forms.Button"))
 				{
-					((System.Windows.Forms.Button) IsFocusNeeded).Focus();
-					IsFocusNeeded = null;
+					((System.Windows.Forms.Button) focusTarget).Focus();
+					focusTarget = null;
 				}
 			}
 		}
