@@ -279,8 +279,7 @@ namespace FileCourier
 		
 		private void ThreadFinished()
 		{
-			EventArgs e = new EventArgs();
-			cmdNext_Click(this,e);
+			cmdNext_Click(this,new EventArgs());
 		}
 		#endregion
 		public string FirstName
@@ -845,8 +844,7 @@ namespace FileCourier
 					
 					//Set for completion & quit
 					curpanel = lastpanel;
-					EventArgs f = new EventArgs();
-					cmdNext_Click(this,f);
+					cmdNext_Click(this,new EventArgs());
 				}  
 			}
 			else if (cmdEnter.Tag.ToString().Equals("Close"))

@@ -56,7 +56,7 @@ namespace FileCourier
 		private void txtEmail_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Space and these control characters are never accepted in the e-mail box.
-			if ((int)e.KeyChar ==' ' || e.KeyChar == (char)12 || e.KeyChar == (char)11)  // 12 is for ctrl+L AND 11 IS FOR ALT+K
+			if (e.KeyChar ==' ' || e.KeyChar == (char)12 || e.KeyChar == (char)11)  // 12 is for ctrl+L AND 11 IS FOR ALT+K
 				e.Handled = true ;
 		
 			// Quotes, brackets, braces and angle brackets are swallowed too.
