@@ -666,8 +666,7 @@ namespace FileCourier
 			// on cells are ignored.
 			try
 			{ 
-				Point p = GridClickPoint;  
-				DataGrid.HitTestInfo hti = dgFTStatus.HitTest(p);
+				DataGrid.HitTestInfo hti = dgFTStatus.HitTest(GridClickPoint);
 				if(hti.Type == DataGrid.HitTestType.RowHeader)
 				{
 					 ViewFile();
@@ -850,7 +849,7 @@ namespace FileCourier
 			    {
 				    // displays a save file dialog
                     System.Windows.Forms.SaveFileDialog saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-				    saveFileDialog1.InitialDirectory = @System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) ;
+				    saveFileDialog1.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) ;
 					saveFileDialog1.Filter = "All Files(*.*)|*.*|Audio file (*.wav;*.snd;*.avi;*.aif;*.aifc;*.wma;*.mp3)|*.wav;*.snd;*.avi;*.aif;*.aifc;*.wma;*.mp3|Movie file (*.mpeg;*.mpg;*m1v;*.mp2;*.mpa;*.mpe)|*.mpeg;*.mpg;*m1v;*.mp2;*.mpa;*.mpe|Video file (*.avi;*.wmv)|*.avi;*.wmv|Image file (*.alb;*.art;*.bmp;*.cdr;*.cdt*;*.cdx;*.cil;*.cmp;*.cmv;*.cmx;*.cpr;*.cpt;*.cpx;*.cut;*.dbx;*.dib;*.fpx;*.gal;*.icb;*.ima;*.img;*.jff;*.jif;*.jpeg;*.jpg;*.jtt;*.kdc;*.lbm;*.m3d;*.mac;*.pbm;*.pcd;*.pcl;*.pct;*.pcx;*.pgl;*.pgm;*.pic;*.png;*.put;*.qad;*.raw;*.shb;*.shw;*.tga;*.tif;*.tiff;*.vsd;*.wil)|*.alb;*.art;*.bmp;*.cdr;*.cdt*;*.cdx;*.cil;*.cmp;*.cmv;*.cmx;*.cpr;*.cpt;*.cpx;*.cut;*.dbx;*.dib;*.fpx;*.gal;*.icb;*.ima;*.img;*.jff;*.jif;*.jpeg;*.jpg;*.jtt;*.kdc;*.lbm;*.m3d;*.mac;*.pbm;*.pcd;*.pcl;*.pct;*.pcx;*.pgl;*.pgm;*.pic;*.png;*.put;*.qad;*.raw;*.shb;*.shw;*.tga;*.tif;*.tiff;*.vsd;*.wil|Word file (*.doc)|*.doc|Excel file (*.xl*;*.xls;*.xla;*.xlt;*.xlm;*.xlc;*.xlw)|*.xls;*.xla;*.xlt;*.xlm;*.xlc;*.xlw|Text file (*.txt;*.prn;*.csv)|*.txt;*.prn;*.csv|PowerPoint file (*.ppt;*.pps;*.pot;*.ppa)|*.ppt;*.pps;*.pot;*.ppa|Adobe file (*.pdf;*.api;*.psd)|*.pdf;*.api;*.psd|Executable file (*.exe)|*.exe";
 					saveFileDialog1.Title = MultiLang.LocalizedStrings.ml_string(187, "Select a destination to store a report on removed FileTickets.");
                     // Only a suggested name. The report goes to whatever path the user confirms.
@@ -1041,7 +1040,7 @@ namespace FileCourier
 					this.mnuFTStatus_Cancel.Enabled=false;
 					this.mnuFTStatus_Send.Enabled=false; 
 					this.mnuFTStatus_Unlock.Enabled=false;
-					this.mnuFTStatus_Archive.Enabled=false;;  
+					this.mnuFTStatus_Archive.Enabled=false;  
 				}
 
 			}
