@@ -391,7 +391,7 @@ namespace FileCourier
 				ts1.PreferredRowHeight = 22;
 				ts1.AlternatingBackColor = Color.LightGray;
 		 
-				// Create styles using Multilang.ml
+				// Create styles using MultiLang.LocalizedStrings
 				// File
 				System.Windows.Forms.DataGridTextBoxColumn col1=new System.Windows.Forms.DataGridTextBoxColumn(); 
 				col1.HeaderText="ID"; 
