@@ -55,8 +55,7 @@ namespace MultiLang
 					CultureInfo thesystemculture = new CultureInfo ( "en-US" ,false);
 
 					Thread.CurrentThread.CurrentCulture = thesystemculture ;
-					string s =  ResMgr.GetString(StringID.ToString(),thesystemculture );
-					return s;
+					return ResMgr.GetString(StringID.ToString(),thesystemculture );
 
 				}
 				catch
@@ -67,8 +66,7 @@ namespace MultiLang
 						CultureInfo thesystemculture = new CultureInfo ( "en" ,false);
 						Thread.CurrentThread.CurrentCulture = thesystemculture ;
 						
-						string s =  ResMgr.GetString(StringID.ToString(),thesystemculture);
-						return s;
+						return ResMgr.GetString(StringID.ToString(),thesystemculture);
                 	
 					}
 					catch
